@@ -1,0 +1,37 @@
+using System.Collections.ObjectModel;
+using System.Windows;
+using ArgTrack.ViewModels.Track;
+using ArgTrack.Windows.Track;
+
+namespace ArgTrack.Commands.Tracks
+{
+    public class AddTrackSectionCommand : CommandBase
+    {
+        /// <summary>
+        /// Appends a new section built in a dialog; nothing is added when the dialog is cancelled.
+        /// </summary>
+        public override void Execute(object parameter)
+        {
+            var trackSections = parameter as ObservableCollection<TrackSectionViewModel>;
+            if (trackSections == null)
+            {
+                return;
+            }
+
+            var trackSection = new TrackSectionViewModel();
+
+            var trackSectionDetailsWindow = new TrackSectionDetailsWindow()
+            {
+                Owner = Application.Current.MainWindow,
+                DataContext = trackSection
+            };
+
+            bool? dialogResult = trackSectionDetailsWindow.ShowDialog();
+
+            if (dialogResult.HasValue && dialogResult.Value)
+            {
+                trackSections.Add(trackSection);
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using ArgTrack.ViewModels.Track;
+
+namespace ArgTrack.Commands.Tracks
+{
+    public class DeleteBestLineSegmentCommand : CommandBase
+    {
+        /// <summary>
+        /// Removes the selected segment; CanExecute keeps index 0, the track row, from being
+        /// removed.
+        /// </summary>
+        public override void Execute(object parameter)
+        {
+            var track = parameter as TrackViewModel;
+            if (track == null)
+            {
+                return;
+            }
+
+            track.BestLineSegments.RemoveAt(track.SelectedBestLineSectionIndex);
+        }
+
+        public override bool CanExecute(object parameter)
+        {
+            var track = parameter as TrackViewModel;
+            if (track == null)
+            {
+                return false;
+            }
+
+            // You cannot delete the "Track" row, only "Pit Lane".
+            return track.SelectedBestLineSectionIndex != 0;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Linq;
+using ArgTrack.ViewModels.Track;
+
+namespace ArgTrack.Commands.Tracks
+{
+    public class DeleteTrackCommandCommand : CommandBase
+    {
+        /// <summary>
+        /// Removes the selected command from the section.
+        /// </summary>
+        public override void Execute(object parameter)
+        {
+            var trackSectionViewModel = parameter as TrackSectionViewModel;
+            if (trackSectionViewModel == null)
+            {
+                return;
+            }
+
+            trackSectionViewModel.Commands.RemoveAt(trackSectionViewModel.SelectedTrackCommandIndex);
+        }
+
+        public override bool CanExecute(object parameter)
+        {
+            var trackSectionViewModel = parameter as TrackSectionViewModel;
+            if (trackSectionViewModel == null)
+            {
+                return false;
+            }
+
+            // A selected index inside the list is still required, since RemoveAt throws on -1.
+            return trackSectionViewModel.Commands.Any();
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Windows;
+using ArgTrack.Mappers;
+using ArgTrack.ViewModels.Track;
+using ArgTrack.Windows.Track;
+
+namespace ArgTrack.Commands.Tracks
+{
+    public class EditBestLineCommand : CommandBase
+    {
+        /// <summary>
+        /// Edits a copy so that cancelling the dialog leaves the original segment unchanged; on OK
+        /// the copy is mapped back.
+        /// </summary>
+        public override void Execute(object parameter)
+        {
+            var bestLineSegment = parameter as BestLineSegmentViewModel;
+            if (bestLineSegment == null)
+            {
+                return;
+            }
+
+            var bestLineSegmentCopy = new BestLineSegmentViewModel();
+            TrackMapper.MapTrackBestLineViewModel(bestLineSegment, bestLineSegmentCopy);
+
+            var trackBestLineDetailsWindow = new TrackBestLineDetailsWindow()
+            {
+                Owner = Application.Current.MainWindow,
+                DataContext = bestLineSegmentCopy
+            };
+
+            bool? dialogResult = trackBestLineDetailsWindow.ShowDialog();
+
+            if (dialogResult.HasValue && dialogResult.Value)
+            {
+                TrackMapper.MapTrackBestLineViewModel(bestLineSegmentCopy, bestLineSegment);
+            }
+        }
+    }
+}

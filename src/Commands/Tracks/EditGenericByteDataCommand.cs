@@ -1,0 +1,47 @@
+using System;
+using System.Windows;
+using ArgTrack.ViewModels.Track;
+using ArgTrack.Windows.Track;
+
+namespace ArgTrack.Commands.Tracks
+{
+    public class EditGenericByteDataCommand : CommandBase
+    {
+        /// <summary>
+        /// Edits a copy of the byte array and writes the values back into the same array only on
+        /// confirm, so the caller's reference stays valid.
+        /// </summary>
+        public override void Execute(object parameter)
+        {
+            var eleveationBytes = parameter as byte[];
+            if (eleveationBytes == null)
+            {
+                return;
+            }
+
+            var eleveationBytesCopy = new byte[eleveationBytes.Length];
+            Array.Copy(eleveationBytes, 0, eleveationBytesCopy, 0, eleveationBytes.Length);
+
+            var viewModel = new GenericByteListEditingViewModel();
+            viewModel.SetData(eleveationBytesCopy);
+
+            var trackGenericByteListDetailsWindow = new TrackGenericByteListDetailsWindow()
+            {
+                Owner = Application.Current.MainWindow,
+                DataContext = viewModel
+            };
+
+            bool? dialogResult = trackGenericByteListDetailsWindow.ShowDialog();
+
+            if (dialogResult.HasValue && dialogResult.Value)
+            {
+                // Assumes ByteData holds no more entries than the original array, otherwise the
+                // write goes out of range.
+                for (int i = 0; i <= viewModel.ByteData.Count - 1; i++)
+                {
+                    eleveationBytes[i] = viewModel.ByteData[i].Value;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System.Windows;
+using ArgTrack.Mappers;
+using ArgTrack.ViewModels.Track;
+using ArgTrack.Windows.Track;
+
+namespace ArgTrack.Commands.Tracks
+{
+    public class EditTrackObjectShapeCommand : CommandBase
+    {
+        public override void Execute(object parameter)
+        {
+            var objectShape = parameter as TrackObjectShapeViewModel;
+            if (objectShape == null)
+            {
+                return;
+            }
+
+            var objectShapeCopy = new TrackObjectShapeViewModel();
+            TrackMapper.MapTrackObjectShapeViewModel(objectShape, objectShapeCopy);
+            // The description is rebuilt from the copied data, since the mapping alone does not
+            // set it.
+            objectShapeCopy.SetDescriptionBasedOnData();
+
+            var trackObjectShapeDetailsWindow = new TrackObjectShapeDetailsWindow()
+            {
+                Owner = Application.Current.MainWindow,
+                DataContext = objectShapeCopy
+            };
+
+            bool? dialogResult = trackObjectShapeDetailsWindow.ShowDialog();
+
+            if (dialogResult.HasValue && dialogResult.Value)
+            {
+                TrackMapper.MapTrackObjectShapeViewModel(objectShapeCopy, objectShape);
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.Windows;
+using ArgData.Entities;
+using ArgTrack.ViewModels.Track;
+using ArgTrack.Windows.Track;
+
+namespace ArgTrack.Commands.Tracks
+{
+    public class InsertBestLineSegmentCommand : CommandBase
+    {
+        /// <summary>
+        /// Inserts a new segment at the selected position and renumbers the segments; a cancelled
+        /// dialog adds nothing.
+        /// </summary>
+        public override void Execute(object parameter)
+        {
+            var track = parameter as TrackViewModel;
+            if (track == null)
+            {
+                return;
+            }
+
+            var bestLineSegment = new BestLineSegmentViewModel();
+            bestLineSegment.CanEditType = true;
+            bestLineSegment.SegmentType = TrackBestLineSegmentType.Normal;
+
+            var trackBestLineDetailsWindow = new TrackBestLineDetailsWindow()
+            {
+                Owner = Application.Current.MainWindow,
+                DataContext = bestLineSegment
+            };
+
+            bool? dialogResult = trackBestLineDetailsWindow.ShowDialog();
+
+            if (dialogResult.HasValue && dialogResult.Value)
+            {
+                // Inserting at the selected index pushes the selected segment down one place.
+                track.BestLineSegments.Insert(track.SelectedBestLineSectionIndex, bestLineSegment);
+                track.RecalculateBestLineSectionIndexz();
+            }
+        }
+    }
+}

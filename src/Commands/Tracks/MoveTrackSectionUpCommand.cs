@@ -1,0 +1,31 @@
+using ArgTrack.ViewModels.Track;
+
+namespace ArgTrack.Commands.Tracks
+{
+    public class MoveTrackSectionUpCommand : CommandBase
+    {
+        public override void Execute(object parameter)
+        {
+            var track = parameter as TrackViewModel;
+            if (track == null)
+            {
+                return;
+            }
+
+            track.TrackSections.Move(track.SelectedTrackSectionIndex, track.SelectedTrackSectionIndex - 1);
+            track.RecalculateTrackSectionIndexz();
+        }
+
+        public override bool CanExecute(object parameter)
+        {
+            var track = parameter as TrackViewModel;
+            if (track == null)
+            {
+                return false;
+            }
+
+            // The first track section cannot move up.
+            return track.SelectedTrackSectionIndex > 0;
+        }
+    }
+}

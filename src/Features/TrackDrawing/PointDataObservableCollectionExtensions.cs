@@ -1,0 +1,18 @@
+using System.Collections.ObjectModel;
+
+namespace ArgTrack.Features.TrackDrawing
+{
+    public static class PointDataObservableCollectionExtensions
+    {
+        /// <summary>
+        /// Adds the items one by one, so each addition raises its own change notification.
+        /// </summary>
+        public static void AddRange(this ObservableCollection<PointData> original, ObservableCollection<PointData> collection)
+        {
+            foreach (PointData pd in collection)
+            {
+                original.Add(pd);
+            }
+        }
+    }
+}

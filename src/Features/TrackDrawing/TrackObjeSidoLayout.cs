@@ -1,0 +1,12 @@
+namespace ArgTrack.Features.TrackDrawing
+{
+    /// <summary>
+    /// Position of an object given as a track section index plus a sideways offset from the centre
+    /// line.
+    /// </summary>
+    public class TrackObjeSidoLayout
+    {
+        public int SectionIndex { get; set; }
+        public int DistanceSidewaysFromCenter { get; set; }
+    }
+}

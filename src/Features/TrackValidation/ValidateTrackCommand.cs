@@ -1,0 +1,43 @@
+using System.Linq.Expressions;
+using System.Windows;
+using ArgTrack.Features.Main;
+using ArgTrack.Infrastructure;
+
+namespace ArgTrack.Features.TrackValidation
+{
+    /// <summary>
+    /// Runs the validator on the loaded track and shows every message in a modal list.
+    /// </summary>
+    public class ValidateTrackCommand : CommandBase
+    {
+        public override void Execute(object parameter)
+        {
+            // The parameter must be the main view model; the messages are copied into result view
+            // models for display.
+            var mainViewModel = parameter as MainViewModel;
+            var trackViewModel = mainViewModel.TrackViewModel;
+
+            var validator = new TrackValidator();
+            var res = validator.Validate(trackViewModel);
+            var all = new TrackValidationViewModel();
+            foreach (var trackValidationResult in res)
+            {
+                TrackValidationResultViewModel x = new TrackValidationResultViewModel();
+                x.Message = trackValidationResult.Message;
+                all.Results.Add(x);
+            }
+
+            var window = new TrackValidationWindow { Owner = Application.Current.MainWindow, DataContext = all };
+            bool? result = window.ShowDialog();
+        }
+
+        /// <summary>
+        /// Validation is offered only once a track has been loaded.
+        /// </summary>
+        public override bool CanExecute(object parameter)
+        {
+            var mainViewModel = parameter as MainViewModel;
+            return mainViewModel.HasLoadedTrack;
+        }
+    }
+}
