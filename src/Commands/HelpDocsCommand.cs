@@ -1,5 +1,6 @@
 using System.Diagnostics;
-using ArgTrack.ViewModels;
+using ArgTrack.Features.Main;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands
 {

@@ -1,4 +1,5 @@
-using ArgTrack.ViewModels;
+using ArgTrack.Features.Main;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands
 {

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands
 {

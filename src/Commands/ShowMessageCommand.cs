@@ -1,4 +1,5 @@
 using System.Windows;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands
 {

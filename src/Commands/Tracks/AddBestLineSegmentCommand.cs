@@ -1,8 +1,8 @@
 using System.Collections.ObjectModel;
 using System.Windows;
 using ArgData.Entities;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.TrackEditing.RacingLine;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {
@@ -36,6 +36,8 @@ namespace ArgTrack.Commands.Tracks
 
             if (dialogResult.HasValue && dialogResult.Value)
             {
+                // The new item goes last, so its index is the current count.
+                bestLineSegment.Index = bestLineSegments.Count;
                 bestLineSegments.Add(bestLineSegment);
             }
         }

@@ -1,8 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.Main;
+using ArgTrack.Features.TrackEditing.ObjectSettings;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

@@ -1,6 +1,7 @@
 using System.Windows;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.TrackEditing.TrackSection;
+using ArgTrack.Infrastructure;
+using TrackCommandViewModel = ArgTrack.Features.TrackEditing.TrackSection.TrackSectionCommandViewModel;
 
 namespace ArgTrack.Commands.Tracks
 {

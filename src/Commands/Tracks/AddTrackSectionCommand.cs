@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Windows;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.TrackEditing.TrackSection;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {
@@ -30,6 +30,8 @@ namespace ArgTrack.Commands.Tracks
 
             if (dialogResult.HasValue && dialogResult.Value)
             {
+                // The new item goes last, so its index is the current count.
+                trackSection.Index = trackSections.Count;
                 trackSections.Add(trackSection);
             }
         }

@@ -2,10 +2,10 @@ using System.Windows;
 using Arg2Data;
 using Arg2Data.Entities;
 using ArgData;
-using ArgTrack.TrackStuff;
-using ArgTrack.ViewModels;
-using ArgTrack.Windows.Track;
 using Track = ArgData.Entities.Track;
+using ArgTrack.Features.Main;
+using ArgTrack.Features.TrackConversion;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {
@@ -32,7 +32,7 @@ namespace ArgTrack.Commands.Tracks
             {
                 // Reader exceptions are not caught here, so a bad path ends the command with an
                 // exception before anything is written.
-                var gp2Track = Arg2Data.TrackReader.Read(trackConversionViewModel.SourceTrackPath);
+                var gp2Track = new Arg2Data.TrackReader().Read(trackConversionViewModel.SourceTrackPath);
                 var f1Track = new ArgData.TrackReader().Read(trackConversionViewModel.TemplateTrackPath);
                 string path = trackConversionViewModel.TargetTrackPath;
 

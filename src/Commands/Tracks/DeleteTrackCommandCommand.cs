@@ -1,5 +1,6 @@
 using System.Linq;
-using ArgTrack.ViewModels.Track;
+using ArgTrack.Features.TrackEditing.TrackSection;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

@@ -1,4 +1,5 @@
-using ArgTrack.ViewModels.Track;
+using ArgTrack.Features.Main;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.TrackEditing;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

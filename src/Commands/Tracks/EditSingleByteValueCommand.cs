@@ -1,6 +1,6 @@
 using System.Windows;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.TrackEditing;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

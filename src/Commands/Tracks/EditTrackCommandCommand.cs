@@ -1,7 +1,8 @@
 using System.Windows;
 using ArgTrack.Mappers;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.TrackEditing.TrackSection;
+using ArgTrack.Infrastructure;
+using TrackCommandViewModel = ArgTrack.Features.TrackEditing.TrackSection.TrackSectionCommandViewModel;
 
 namespace ArgTrack.Commands.Tracks
 {

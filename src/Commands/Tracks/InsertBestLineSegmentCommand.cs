@@ -1,7 +1,8 @@
 using System.Windows;
 using ArgData.Entities;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.Main;
+using ArgTrack.Features.TrackEditing.RacingLine;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

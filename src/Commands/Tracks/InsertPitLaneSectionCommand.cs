@@ -1,6 +1,7 @@
 using System.Windows;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.Main;
+using ArgTrack.Features.TrackEditing.TrackSection;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
-using ArgTrack.ViewModels.Track;
+using ArgTrack.Features.TrackEditing.Horizon;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {
@@ -19,7 +20,7 @@ namespace ArgTrack.Commands.Tracks
         /// </summary>
         public override void Execute(object parameter)
         {
-            var track = parameter as TrackViewModel;
+            var track = parameter as HorizonEditingViewModel;
             if (track == null)
             {
                 return;

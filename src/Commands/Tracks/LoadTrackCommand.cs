@@ -2,8 +2,8 @@ using System;
 using System.Windows;
 using ArgData;
 using ArgTrack.Mappers;
-using ArgTrack.ViewModels;
-using ArgTrack.ViewModels.Track;
+using ArgTrack.Features.Main;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

@@ -1,8 +1,8 @@
 using ArgData;
 using ArgData.Entities;
 using ArgTrack.Mappers;
-using ArgTrack.ViewModels;
-using ArgTrack.ViewModels.Track;
+using ArgTrack.Features.Main;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

@@ -6,7 +6,7 @@ namespace ArgTrack.Commands.Tracks
     /// Declared in the Commands namespace although the file sits under ViewModels, so callers
     /// import ArgTrack.Commands.Tracks.
     /// </summary>
-    public class TrackValidationViewModel : ViewModels.BaseViewModel
+    public class TrackValidationViewModel : Infrastructure.BaseViewModel
     {
         private ObservableCollection<TrackValidationResultViewModel> _results;
 
@@ -25,7 +25,7 @@ namespace ArgTrack.Commands.Tracks
         }
     }
 
-    public class TrackValidationResultViewModel : ViewModels.BaseViewModel
+    public class TrackValidationResultViewModel : Infrastructure.BaseViewModel
     {
         private string _message;
 

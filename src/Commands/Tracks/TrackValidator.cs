@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
-using ArgTrack.ViewModels.Track;
+using ArgTrack.Features.Main;
+using CommandDescriptions = ArgTrack.Features.TrackEditing.TrackSection.TrackSectionCommandDescriptions;
+using TrackCommandViewModel = ArgTrack.Features.TrackEditing.TrackSection.TrackSectionCommandViewModel;
 
 namespace ArgTrack.Commands.Tracks
 {

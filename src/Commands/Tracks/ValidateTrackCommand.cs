@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Windows;
-using ArgTrack.ViewModels;
-using ArgTrack.ViewModels.Track;
-using ArgTrack.Windows.Track;
+using ArgTrack.Features.Main;
+using ArgTrack.Features.TrackValidation;
+using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Commands.Tracks
 {

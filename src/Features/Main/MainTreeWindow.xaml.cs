@@ -126,7 +126,7 @@ namespace ArgTrack.Features.Main
             var clonedViewModel = new SetupViewModel();
             CarSetupMapper.MapCarSetupViewModel(realViewModel, clonedViewModel);
 
-            var window = new CarSetupWindow { Owner = Application.Current.MainWindow, DataContext = clonedViewModel };
+            var window = new CarSetupWindow { Owner = System.Windows.Application.Current.MainWindow, DataContext = clonedViewModel };
             bool? result = window.ShowDialog();
 
             if (result.HasValue && result.Value)

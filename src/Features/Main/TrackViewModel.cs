@@ -98,6 +98,46 @@ namespace ArgTrack.Features.Main
             trackLayout.OffsetY = offsetY;
         }
 
+        /// <summary>
+        /// The selected indexes live in the collections, which the tree's right-click handlers
+        /// set, so the context menu commands read the same index.
+        /// </summary>
+        public int SelectedTrackSectionIndex
+        {
+            get { return TrackSections.SelectedIndex; }
+            set { TrackSections.SelectedIndex = value; }
+        }
+
+        public int SelectedPitLaneSectionIndex
+        {
+            get { return PitLaneSections.SelectedIndex; }
+            set { PitLaneSections.SelectedIndex = value; }
+        }
+
+        public int SelectedBestLineSectionIndex
+        {
+            get { return BestLineSegments.SelectedIndex; }
+            set { BestLineSegments.SelectedIndex = value; }
+        }
+
+        public void RecalculateTrackSectionIndexz()
+        {
+            for (int i = 0; i < TrackSections.Count; i++)
+                TrackSections[i].Index = i;
+        }
+
+        public void RecalculatePitLaneSectionIndexz()
+        {
+            for (int i = 0; i < PitLaneSections.Count; i++)
+                PitLaneSections[i].Index = i;
+        }
+
+        public void RecalculateBestLineSectionIndexz()
+        {
+            for (int i = 0; i < BestLineSegments.Count; i++)
+                BestLineSegments[i].Index = i;
+        }
+
         public TrackSectionViewModelCollection PitLaneSections
         {
             get { return _pitLaneSections; }

@@ -6,7 +6,7 @@ namespace ArgTrack.Features.Persistence
 	/// Wraps the standard open and save dialogs; every method returns an empty string when the user
 	/// cancels.
 	/// </summary>
-	public class FileDialog : IFileDialog
+	public class FileDialog : IFileDialog, ArgTrack.IFileDialog
 	{
 		public string SelectDatFileToOpen()
 		{

@@ -4,6 +4,7 @@ using ArgData;
 using ArgTrack.Features.Main;
 using ArgTrack.Features.TrackDrawing;
 using ArgTrack.Infrastructure;
+using ArgTrack.Mappers;
 
 namespace ArgTrack.Features.Persistence
 {

@@ -2,6 +2,7 @@ using ArgData;
 using ArgData.Entities;
 using ArgTrack.Features.Main;
 using ArgTrack.Infrastructure;
+using ArgTrack.Mappers;
 
 namespace ArgTrack.Features.Persistence
 {

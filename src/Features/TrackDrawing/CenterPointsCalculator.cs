@@ -23,7 +23,7 @@ namespace ArgTrack.Features.TrackDrawing
         {
             double coordinateX = 0;
             double coordinateY = 0;
-            var initialAngle = track.TrackHeader.FirstSectionAngle;
+            int initialAngle = track.TrackHeader.FirstSectionAngle;
             var trackSections = new List<LayoutSectionData>();
             foreach (var section in track.TrackSections)
             {
@@ -137,7 +137,7 @@ namespace ArgTrack.Features.TrackDrawing
         {
             double coordinateX = 0;
             double coordinateY = 0;
-            var initialAngle = track.TrackHeader.FirstSectionAngle;
+            int initialAngle = track.TrackHeader.FirstSectionAngle;
             var trackSections = new List<LayoutSectionData>();
             foreach (var section in track.TrackSections)
             {
@@ -198,10 +198,10 @@ namespace ArgTrack.Features.TrackDrawing
     {
         private const double s_dANGLE_SCALE = 9.587379924285257E-05;
 
-        public static void CalculateCCLine(List<ComputerCarLineLayoutData> ccLine, List<TrackSectionLayoutData> trackSectionLayoutData)
+        public static void CalculateCCLine(List<ComputerCarLineLayoutData> ccLine, List<LayoutSectionData> trackSectionLayoutData)
         {
             List<ComputerCarLineLayoutData> m_vLine = ccLine;
-            List<TrackSectionLayoutData> m_vTrack = trackSectionLayoutData;
+            List<LayoutSectionData> m_vTrack = trackSectionLayoutData;
             // An empty line leaves everything untouched; a non-empty line needs at least one track
             // section.
             if (m_vLine.Count == 0)
@@ -209,7 +209,7 @@ namespace ArgTrack.Features.TrackDrawing
                 return;
             }
             ComputerCarLineLayoutData lineSegment;
-            TrackSectionLayoutData trackSection;
+            LayoutSectionData trackSection;
             int trackLength = 0;
             int lineLength = 0;
             int trackIndex = 0;

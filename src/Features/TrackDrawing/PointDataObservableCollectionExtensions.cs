@@ -7,9 +7,9 @@ namespace ArgTrack.Features.TrackDrawing
         /// <summary>
         /// Adds the items one by one, so each addition raises its own change notification.
         /// </summary>
-        public static void AddRange(this ObservableCollection<PointData> original, ObservableCollection<PointData> collection)
+        public static void AddRange(this ObservableCollection<TrackShapeData> original, ObservableCollection<TrackShapeData> collection)
         {
-            foreach (PointData pd in collection)
+            foreach (TrackShapeData pd in collection)
             {
                 original.Add(pd);
             }

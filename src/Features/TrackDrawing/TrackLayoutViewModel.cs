@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
+using ArgData.Entities;
 using ArgTrack.Features.Main;
 using ArgTrack.Infrastructure;
 
@@ -93,7 +94,7 @@ namespace ArgTrack.Features.TrackDrawing
             DebugLineAlongTrackCenter = CenterLineDrawingCalculator.CalculateDrawablePointsWithArcs(result.TrackSections);
 
             // Any surrounding area other than grass gets the second colour.
-            if (_trackViewModel.TrackSettings.SurroundingArea == SurroundingAreaEnum.Grass)
+            if (_trackViewModel.TrackSettings.SurroundingArea == SurroundingArea.GrassArea)
                 SurroundingAreaColor = "#5E8136";
             else
                 SurroundingAreaColor = "#818274";

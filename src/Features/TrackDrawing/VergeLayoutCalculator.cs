@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Media;
 using ArgData.Entities;
 using ArgTrack.Features.Main;
+using ArgTrack.Infrastructure;
 using ArgTrack.Features.TrackEditing.TrackSection;
 
 namespace ArgTrack.Features.TrackDrawing

@@ -27,7 +27,7 @@ namespace ArgTrack.Features.TrackValidation
                 all.Results.Add(x);
             }
 
-            var window = new TrackValidationWindow { Owner = Application.Current.MainWindow, DataContext = all };
+            var window = new TrackValidationWindow { Owner = System.Windows.Application.Current.MainWindow, DataContext = all };
             bool? result = window.ShowDialog();
         }
 

@@ -3,8 +3,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using ArgTrack.Commands.Tracks;
-using ArgTrack.ViewModels.Track;
+using ArgTrack.Features.TrackEditing.TrackSection;
 
 #endregion
 

@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace ArgTrack.Features.Application.About
+{
+    public partial class AboutWindow : Window
+    {
+        public AboutWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}
