@@ -66,10 +66,12 @@ namespace ArgTrack.Features.Main {
 		}
 
 		/// <summary>
-		/// Drops the previous track's drawing; a new layout is built for the next track.
+		/// Clears the previous track's section outline; the load then builds a new layout. The
+		/// old layout stays until then, since the tree's selection handler still reads it.
 		/// </summary>
 		public void ResetDrawingElements() {
-			TrackLayoutViewModel = null;
+			if (TrackLayoutViewModel != null)
+				TrackLayoutViewModel.SelectedTrackSection = null;
 		}
 
 		/// <summary>
