@@ -13,11 +13,6 @@ namespace ArgTrack.Features.TrackDrawing
     public static class Geometry
     {
         /// <summary>
-        /// Arcs are drawn with one point per degree of turn (and at least one step).
-        /// </summary>
-        private const double ArcStepRadians = Math.PI / 180;
-
-        /// <summary>
         /// The point reached by going the given length along the heading.
         /// </summary>
         public static Point GetLegacyPoint(Point start, double angleInRadians, double length)
@@ -114,23 +109,13 @@ namespace ArgTrack.Features.TrackDrawing
 
         /// <summary>
         /// Points C - r(cos a, sin a) from the start to the end game angle, with r going linearly
-        /// from the start to the end radius. The first and last points lie exactly on the ends.
+        /// from the start to the end radius: LayoutCalculator's arc at the angles π - a.
         /// </summary>
         public static PointCollection BuildArc(Point circleCenter, int startAngle, int endAngle, double startRadius, double endRadius)
         {
-            double start = GeometryConversions.RadiansFromGameAngle(startAngle);
-            double end = GeometryConversions.RadiansFromGameAngle(endAngle);
-            int steps = Math.Max(1, (int)Math.Ceiling(Math.Abs(end - start) / ArcStepRadians));
-
-            var points = new PointCollection();
-            for (int i = 0; i <= steps; i++)
-            {
-                double angle = start + (end - start) * i / steps;
-                double radius = startRadius + (endRadius - startRadius) * i / steps;
-                points.Add(GetLegacyCurveEndpoint(circleCenter, radius, angle));
-            }
-
-            return points;
+            return LayoutCalculator.BuildArc(circleCenter.X, circleCenter.Y,
+                Math.PI - GeometryConversions.RadiansFromGameAngle(startAngle),
+                Math.PI - GeometryConversions.RadiansFromGameAngle(endAngle), startRadius, endRadius);
         }
     }
 }
