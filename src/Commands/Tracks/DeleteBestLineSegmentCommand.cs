@@ -6,8 +6,8 @@ namespace ArgTrack.Commands.Tracks
     public class DeleteBestLineSegmentCommand : CommandBase
     {
         /// <summary>
-        /// Removes the selected segment; CanExecute keeps index 0, the track row, from being
-        /// removed.
+        /// Removes the selected segment and renumbers the segments; CanExecute keeps index 0, the
+        /// track row, from being removed.
         /// </summary>
         public override void Execute(object parameter)
         {
@@ -18,6 +18,7 @@ namespace ArgTrack.Commands.Tracks
             }
 
             track.BestLineSegments.RemoveAt(track.SelectedBestLineSectionIndex);
+            track.RecalculateBestLineSectionIndexz();
         }
 
         public override bool CanExecute(object parameter)

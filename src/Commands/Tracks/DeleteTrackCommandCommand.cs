@@ -1,4 +1,3 @@
-using System.Linq;
 using ArgTrack.Features.TrackEditing.TrackSection;
 using ArgTrack.Infrastructure;
 
@@ -28,8 +27,8 @@ namespace ArgTrack.Commands.Tracks
                 return false;
             }
 
-            // A selected index inside the list is still required, since RemoveAt throws on -1.
-            return trackSectionViewModel.Commands.Any();
+            return trackSectionViewModel.SelectedTrackCommandIndex >= 0 &&
+                   trackSectionViewModel.SelectedTrackCommandIndex < trackSectionViewModel.Commands.Count;
         }
     }
 }
