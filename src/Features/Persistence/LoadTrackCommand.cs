@@ -64,8 +64,13 @@ namespace ArgTrack.Features.Persistence
             mainViewModel.ResetDrawingElements();
             mainViewModel.TrackViewModel = trackViewModel;
 
-            // A new layout view model is built for each load, bound to the freshly mapped track.
+            // A new layout view model is built for each load, bound to the freshly mapped track,
+            // and it takes the drawing toggles of the main view model's View menu.
             var trackLayoutViewModel = new TrackLayoutViewModel(trackViewModel);
+            trackLayoutViewModel.SetDisplayTrackShapeData(mainViewModel.DrawTrack);
+            trackLayoutViewModel.SetDisplayPitLaneShapeData(mainViewModel.DrawPitLane);
+            trackLayoutViewModel.SetDisplayVergeData(mainViewModel.DrawVerges);
+            trackLayoutViewModel.SetDisplayTrackSideObjectData(mainViewModel.DrawTrackSideObjects);
             MainViewModelPasserArounder.MainViewModel.TrackLayoutViewModel = trackLayoutViewModel;
         }
     }

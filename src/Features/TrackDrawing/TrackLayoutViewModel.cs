@@ -230,7 +230,8 @@ namespace ArgTrack.Features.TrackDrawing
 
         /// <summary>
         /// Builds a Y-flipping transform that moves the track centre, shifted by the scroll
-        /// offsets, to the origin.
+        /// offsets, to the origin. The offsets are zoomed pixels and the window applies the zoom
+        /// after this matrix, so they are divided by the zoom factor here.
         /// </summary>
         private void RecalculateMatrixTransform()
         {
@@ -240,9 +241,9 @@ namespace ArgTrack.Features.TrackDrawing
             if (now - _lastRecalculation < 100)
                 return;
 
-            MatrixOffsetX = (OffsetX + CenterPoint.X) * -1;
-            // The Y term subtracts CenterPoint.Y because the matrix negates Y.
-            MatrixOffsetY = (OffsetY - CenterPoint.Y) * -1;
+            MatrixOffsetX = -(OffsetX / ZoomFactor + CenterPoint.X);
+            // The Y term adds CenterPoint.Y because the matrix negates Y.
+            MatrixOffsetY = CenterPoint.Y - OffsetY / ZoomFactor;
 
             // M22 of -1 mirrors Y so that larger track Y values draw higher on the screen.
             Matrix = new Matrix(1, 0, 0, -1, MatrixOffsetX, MatrixOffsetY);

@@ -5,9 +5,11 @@ namespace ArgTrack.Features.TrackDrawing
     public static class VergeLayoutMerger
     {
         /// <summary>
-        /// Merges consecutive verge pieces of the same track section into one piece. A merged piece
-        /// keeps the start (and outer start) of its first piece and the end (and outer end) of its
-        /// last piece; RelatedSections collects the sections it covers.
+        /// Merges each run of consecutive verge pieces whose sections carry this side's bridged
+        /// flag (BridgedLeftFence on the left, BridgedRightFence on the right) into one piece,
+        /// marked DrawStraight. A merged piece keeps the start (and outer start) of its first piece
+        /// and the end (and outer end) of its last piece; RelatedSections collects the sections it
+        /// covers. Other pieces are handed on as they are.
         /// </summary>
         public static List<VergeLayoutSectionData> MergeBridgedSections(List<VergeLayoutSectionData> verges, VergeSide vergeSide)
         {
@@ -16,7 +18,17 @@ namespace ArgTrack.Features.TrackDrawing
 
             foreach (VergeLayoutSectionData verge in verges)
             {
-                if (current != null && current.RelatedSection == verge.RelatedSection)
+                bool bridged = vergeSide == VergeSide.Left
+                    ? verge.RelatedSection.BridgedLeftFence
+                    : verge.RelatedSection.BridgedRightFence;
+                if (!bridged)
+                {
+                    current = null;
+                    merged.Add(verge);
+                    continue;
+                }
+
+                if (current != null)
                 {
                     current.EndPosition = verge.EndPosition;
                     current.EndAngle = verge.EndAngle;
@@ -34,11 +46,11 @@ namespace ArgTrack.Features.TrackDrawing
                             current.RelatedSections.Add(section);
                     }
 
-                    current.DrawStraight = current.StartAngle == current.EndAngle;
                     continue;
                 }
 
                 current = verge;
+                current.DrawStraight = true;
                 merged.Add(current);
             }
 

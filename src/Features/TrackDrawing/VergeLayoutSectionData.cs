@@ -45,7 +45,7 @@ namespace ArgTrack.Features.TrackDrawing
         public List<TrackSectionViewModel> RelatedSections { get; set; }
 
         /// <summary>
-        /// Set on merged pieces that are straight in sum, so they are drawn as a straight quad.
+        /// Set on merged bridged pieces, so they are drawn as a straight quad.
         /// </summary>
         public bool DrawStraight { get; set; }
 
