@@ -1,9 +1,12 @@
 // Stand-in for the second game's track-data library: the entities the program reads. Field types
 // and layout are this stand-in's own, not the game's.
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 namespace Arg2Data.Entities
 {
+    // Each library's track has its own root name, so each reader refuses the other's file.
+    [XmlRoot("Arg2DataTrack")]
     public class Track
     {
         public TrackDataHeader TrackDataHeader { get; set; } = new TrackDataHeader();

@@ -1,9 +1,12 @@
 // Stand-in for the first game's track-data library: the entities the program reads and writes.
 // Field types and layout are this stand-in's own, not the game's.
 using System.Collections.Generic;
+using System.Xml.Serialization;
 
 namespace ArgData.Entities
 {
+    // Each library's track has its own root name, so each reader refuses the other's file.
+    [XmlRoot("ArgDataTrack")]
     public class Track
     {
         public TrackDataHeader TrackDataHeader { get; set; } = new TrackDataHeader();
@@ -143,8 +146,8 @@ namespace ArgData.Entities
     public enum SurroundingArea { GrassArea, PavedArea }
 
     /// <summary>
-    /// 0 is the line's first (centre) segment, 1 a normal segment and 2 a segment whose radius is
-    /// split over a high and a low part.
+    /// As the program reads them: 0 is the centre segment, 1 a normal (short) segment and 2 a long
+    /// segment. A radius split over a high and a low part is flag 64, not a type of its own.
     /// </summary>
-    public enum TrackBestLineSegmentType { Center, Normal, WideRadius }
+    public enum TrackBestLineSegmentType { Center, Normal, Long }
 }

@@ -46,7 +46,7 @@ namespace ArgTrack.Features.TrackEditing.TrackSection
     {
         private static readonly Dictionary<byte, string> Descriptions = new Dictionary<byte, string>
         {
-            { 0x85, "Track width change (argument 1: length of the change, argument 2: target width)" },
+            { 0x85, "Track width change (second argument: length of the change, third argument: target width)" },
             { 0x86, "Pit lane start" },
         };
 
