@@ -1,4 +1,3 @@
-using ArgTrack.Commands.Tracks;
 using ArgTrack.Infrastructure;
 
 namespace ArgTrack.Features.TrackEditing.ComputerCarBehavior
@@ -9,20 +8,5 @@ namespace ArgTrack.Features.TrackEditing.ComputerCarBehavior
     public class ComputerCarBehaviorViewModel : BaseViewModel
     {
         public byte[] Data { get; set; } = new byte[0];
-    }
-
-    /// <summary>
-    /// Edits the bytes in the generic byte list window; OK writes them back into the same array.
-    /// </summary>
-    public class EditComputerCarBehaviorCommand : CommandBase
-    {
-        public override void Execute(object parameter)
-        {
-            var viewModel = parameter as ComputerCarBehaviorViewModel;
-            if (viewModel == null)
-                return;
-
-            new EditGenericByteDataCommand().Execute(viewModel.Data);
-        }
     }
 }
