@@ -29,8 +29,8 @@ namespace ArgTrack.Commands.Tracks
                 return false;
             }
 
-            // You cannot delete the "Track" row, only "Pit Lane".
-            return track.SelectedBestLineSectionIndex != 0;
+            // You cannot delete the "Track" row, only "Pit Lane"; -1 means nothing is selected.
+            return track.SelectedBestLineSectionIndex > 0;
         }
     }
 }

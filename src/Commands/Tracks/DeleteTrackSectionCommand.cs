@@ -36,5 +36,19 @@ namespace ArgTrack.Commands.Tracks
                 track.RecalculatePitLaneSectionIndexz();
             }
         }
+
+        /// <summary>
+        /// A section must be selected; -1 means none is.
+        /// </summary>
+        public override bool CanExecute(object parameter)
+        {
+            var track = parameter as TrackViewModel;
+            if (track == null)
+            {
+                return false;
+            }
+
+            return (_isTrack ? track.SelectedTrackSectionIndex : track.SelectedPitLaneSectionIndex) >= 0;
+        }
     }
 }

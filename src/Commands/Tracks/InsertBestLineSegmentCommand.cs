@@ -39,5 +39,19 @@ namespace ArgTrack.Commands.Tracks
                 track.RecalculateBestLineSectionIndexz();
             }
         }
+
+        /// <summary>
+        /// A segment must be selected to insert at its place; -1 means none is.
+        /// </summary>
+        public override bool CanExecute(object parameter)
+        {
+            var track = parameter as TrackViewModel;
+            if (track == null)
+            {
+                return false;
+            }
+
+            return track.SelectedBestLineSectionIndex >= 0;
+        }
     }
 }

@@ -37,5 +37,19 @@ namespace ArgTrack.Commands.Tracks
                 track.SelectedPitLaneSectionIndex--;
             }
         }
+
+        /// <summary>
+        /// A section must be selected to insert before it; -1 means none is.
+        /// </summary>
+        public override bool CanExecute(object parameter)
+        {
+            var track = parameter as TrackViewModel;
+            if (track == null)
+            {
+                return false;
+            }
+
+            return track.SelectedPitLaneSectionIndex >= 0;
+        }
     }
 }

@@ -28,7 +28,7 @@ namespace ArgTrack.Commands.Tracks
                 return false;
             }
 
-            return track.SelectedPitLaneSectionIndex < track.PitLaneSections.Count - 1;
+            return track.SelectedPitLaneSectionIndex >= 0 && track.SelectedPitLaneSectionIndex < track.PitLaneSections.Count - 1;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace ArgTrack.Commands.Tracks
                 return false;
             }
 
-            return track.SelectedTrackSectionIndex < track.TrackSections.Count - 1;
+            return track.SelectedTrackSectionIndex >= 0 && track.SelectedTrackSectionIndex < track.TrackSections.Count - 1;
         }
     }
 }

@@ -233,7 +233,7 @@ namespace ArgTrack.Features.Main
             var depObject = e.OriginalSource as DependencyObject;
             var treeViewItem = VisualUpwardSearch(depObject);
             // Starting the search at the found tree item returns that item itself.
-            var viewmodel = VisualUpwardSearch(treeViewItem).DataContext as TrackSectionViewModel;
+            var viewmodel = VisualUpwardSearch(treeViewItem)?.DataContext as TrackSectionViewModel;
             if (viewmodel != null)
             {
                 int index = MainViewModelPasserArounder.MainViewModel.TrackViewModel.TrackSections.IndexOf(viewmodel);
@@ -256,7 +256,7 @@ namespace ArgTrack.Features.Main
         {
             var depObject = e.OriginalSource as DependencyObject;
             var treeViewItem = VisualUpwardSearch(depObject);
-            var viewmodel = VisualUpwardSearch(treeViewItem).DataContext as TrackSectionViewModel;
+            var viewmodel = VisualUpwardSearch(treeViewItem)?.DataContext as TrackSectionViewModel;
             if (viewmodel != null)
             {
                 int index = MainViewModelPasserArounder.MainViewModel.TrackViewModel.PitLaneSections.IndexOf(viewmodel);
@@ -274,7 +274,7 @@ namespace ArgTrack.Features.Main
         {
             var depObject = e.OriginalSource as DependencyObject;
             var treeViewItem = VisualUpwardSearch(depObject);
-            var viewmodel = VisualUpwardSearch(treeViewItem).DataContext as BestLineSegmentViewModel;
+            var viewmodel = VisualUpwardSearch(treeViewItem)?.DataContext as BestLineSegmentViewModel;
             if (viewmodel != null)
             {
                 viewmodel.SelectInList();
@@ -310,11 +310,11 @@ namespace ArgTrack.Features.Main
                 var gesture = binding.Gesture as KeyGesture;
                 // Modifiers must match exactly, so Ctrl+Shift+S does not trigger a Ctrl+S binding.
                 if (gesture != null && gesture.Key == e.Key && gesture.Modifiers == Keyboard.Modifiers)
-                    if (binding.Command != null)
+                    if (binding.Command != null && binding.Command.CanExecute(binding.CommandParameter))
                     {
-                        // Every matching binding runs; two bindings on the same gesture both
-                        // execute.
-                        binding.Command.Execute(0);
+                        // Every matching binding that can execute runs; two bindings on the same
+                        // gesture both execute.
+                        binding.Command.Execute(binding.CommandParameter);
                         e.Handled = true;
                     }
             }

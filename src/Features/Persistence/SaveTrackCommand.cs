@@ -1,3 +1,5 @@
+using System;
+using System.Windows;
 using ArgData;
 using ArgData.Entities;
 using ArgTrack.Features.Main;
@@ -33,7 +35,16 @@ namespace ArgTrack.Features.Persistence
 
             Track track = TrackMapper.MapEntireTrackViewModelToTrack(trackViewModel);
 
-            new TrackWriter().Write(track, path);
+            // A write failure, such as a read-only or locked file, is shown as a message box, as
+            // loading does.
+            try
+            {
+                new TrackWriter().Write(track, path);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("An error occurred when saving the track. Make sure that the specified file can be written and try again.", "ArgTrack", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
 
         /// <summary>

@@ -60,11 +60,19 @@ namespace ArgTrack.Features.TrackConversion
             if (string.IsNullOrEmpty(ViewModel.SourceTrackPath))
             {
                 MessageBox.Show("Please select a GP2 source track", "ArgTrack", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return;
             }
 
             if (string.IsNullOrEmpty(ViewModel.TemplateTrackPath))
             {
                 MessageBox.Show("Please select an F1GP template track", "ArgTrack", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return;
+            }
+
+            if (string.IsNullOrEmpty(ViewModel.TargetTrackPath))
+            {
+                MessageBox.Show("Please select a target track", "ArgTrack", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return;
             }
 
             // The source is read only to check that it parses. The result is discarded and

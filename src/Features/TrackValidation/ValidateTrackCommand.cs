@@ -37,7 +37,7 @@ namespace ArgTrack.Features.TrackValidation
         public override bool CanExecute(object parameter)
         {
             var mainViewModel = parameter as MainViewModel;
-            return mainViewModel.HasLoadedTrack;
+            return mainViewModel != null && mainViewModel.HasLoadedTrack;
         }
     }
 }
