@@ -320,7 +320,7 @@ namespace ArgTrack.Features.TrackDrawing
                 }
                 else
                 {
-                    ccLineSegment.setLength(Math.Cos(dTrackAngle) * (dTrackPosY - ccLineSegment.getPosYStart()) - Math.Sin(dTrackAngle) * (dTrackPosX - ccLineSegment.getPosXStart()));
+                    ccLineSegment.setLength((Math.Cos(dTrackAngle) * (dTrackPosY - ccLineSegment.getPosYStart()) - Math.Sin(dTrackAngle) * (dTrackPosX - ccLineSegment.getPosXStart())) / denominator);
                     ccLineSegment.setS(-(Math.Sin(ccLineSegment.getAngleStart()) * (dTrackPosY - ccLineSegment.getPosYStart()) + Math.Cos(ccLineSegment.getAngleStart()) * (dTrackPosX - ccLineSegment.getPosXStart())) / denominator);
                 }
                 ccLineSegment.setAngleEnd(ccLineSegment.getAngleStart());
@@ -341,8 +341,8 @@ namespace ArgTrack.Features.TrackDrawing
                 shiftSegment.setAngleStart(ccLineSegment.getAngleStart());
                 shiftSegment.setAngleEnd(ccLineSegment.getAngleStart());
                 double dLengthShift = ccLineSegment.getShift() / 256.0;
-                ccLineSegment.setLength(dLengthShift);
-                ccLineSegment.setS(0.0);
+                shiftSegment.setLength(dLengthShift);
+                shiftSegment.setS(0.0);
                 shiftSegment.setPosXEnd(shiftSegment.getPosXStart() - dLengthShift * Math.Sin(shiftSegment.getAngleStart()));
                 shiftSegment.setPosYEnd(shiftSegment.getPosYStart() + dLengthShift * Math.Cos(shiftSegment.getAngleStart()));
                 ccLineSegment.setShiftSegment(shiftSegment);

@@ -56,10 +56,10 @@ namespace ArgTrack.Features.TrackDrawing
         {
             double dRadius;
 
-            // With flag 64 the radius is a 32-bit value split over two shorts. A negative low part
-            // is masked to its unsigned 16 bits first. For example, High 1 and Low -1 give 65536 +
-            // 65535 = 131071 raw units.
-            if ((getType() & 64) != 0)
+            // With flag 64, or for a type 2 (long) segment, the radius is a 32-bit value split over
+            // two shorts. A negative low part is masked to its unsigned 16 bits first. For example,
+            // High 1 and Low -1 give 65536 + 65535 = 131071 raw units.
+            if ((getType() & 64) != 0 || getType() == 2)
             {
                 int tmp = LowRadius;
                 if (tmp < 0)
@@ -112,8 +112,8 @@ namespace ArgTrack.Features.TrackDrawing
                 case 1:
                     return Radius > 0;
                 case 2:
-                    // For type 2 the direction comes from the sign of the high part only.
-                    return HighRadius > 0;
+                    // For type 2 the direction comes from the sign of the whole split radius.
+                    return (HighRadius << 16) + (LowRadius & 0xFFFF) > 0;
                 default:
                     throw new ArgumentOutOfRangeException();
             }

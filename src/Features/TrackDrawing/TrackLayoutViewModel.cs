@@ -18,7 +18,6 @@ namespace ArgTrack.Features.TrackDrawing
     {
 
         private readonly TrackViewModel _trackViewModel;
-        private long _lastRecalculation;
         private double _matrixOffsetX;
         private double _matrixOffsetY;
         private PointCollection _boundingRectangle;
@@ -235,19 +234,12 @@ namespace ArgTrack.Features.TrackDrawing
         /// </summary>
         private void RecalculateMatrixTransform()
         {
-            var now = DateTime.Now.Ticks;
-            // Ticks are 100 ns, so this skips any call within 10 µs of the previous one; a skipped
-            // call is not retried, leaving the last matrix in place.
-            if (now - _lastRecalculation < 100)
-                return;
-
             MatrixOffsetX = -(OffsetX / ZoomFactor + CenterPoint.X);
             // The Y term adds CenterPoint.Y because the matrix negates Y.
             MatrixOffsetY = CenterPoint.Y - OffsetY / ZoomFactor;
 
             // M22 of -1 mirrors Y so that larger track Y values draw higher on the screen.
             Matrix = new Matrix(1, 0, 0, -1, MatrixOffsetX, MatrixOffsetY);
-            _lastRecalculation = now;
         }
 
         public double MatrixOffsetX

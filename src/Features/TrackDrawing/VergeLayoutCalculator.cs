@@ -104,9 +104,9 @@ namespace ArgTrack.Features.TrackDrawing
                 vergeSection.CircleCenterForCurve = section.CircleCenterForCurve;
                 vergeSection.Radius = section.Radius;
 
-                // The first outer start point is worked out only for the first list entry. If
-                // entry 0 was skipped, the chain starts from (0,0).
-                if (i == 0)
+                // The first outer start point is worked out only for the first verge added, so a
+                // skipped zero-length entry 0 does not start the chain from (0,0).
+                if (verges.Count == 0)
                 {
                     if (vergeSide == VergeSide.Right)
                     {

@@ -147,7 +147,7 @@ namespace ArgData.Entities
 
     /// <summary>
     /// As the program reads them: 0 is the centre segment, 1 a normal (short) segment and 2 a long
-    /// segment. A radius split over a high and a low part is flag 64, not a type of its own.
+    /// segment, whose radius is split over a high and a low part.
     /// </summary>
     public enum TrackBestLineSegmentType { Center, Normal, Long }
 }
