@@ -4,7 +4,7 @@ namespace ArgTrack.Features.TrackDrawing
     /// Position of an object given as a track section index plus a sideways offset from the centre
     /// line.
     /// </summary>
-    public class TrackObjeSidoLayout
+    public class TrackObjectSideLayout
     {
         public int SectionIndex { get; set; }
         public int DistanceSidewaysFromCenter { get; set; }
