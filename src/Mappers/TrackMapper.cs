@@ -27,13 +27,13 @@ namespace ArgTrack.Mappers
                 viewModel.TrackSections.Add(MapTrackSection(section));
             foreach (var section in track.PitLaneSections)
                 viewModel.PitLaneSections.Add(MapTrackSection(section));
-            viewModel.RecalculateTrackSectionIndexz();
-            viewModel.RecalculatePitLaneSectionIndexz();
+            viewModel.RecalculateTrackSectionIndexes();
+            viewModel.RecalculatePitLaneSectionIndexes();
 
             viewModel.ComputerCarLineDisplacement = track.ComputerCarLineDisplacement;
             foreach (var segment in track.BestLineSegments)
                 viewModel.BestLineSegments.Add(CopyProperties(segment, new BestLineSegmentViewModel()));
-            viewModel.RecalculateBestLineSectionIndexz();
+            viewModel.RecalculateBestLineSectionIndexes();
 
             foreach (var objectSettings in track.ObjectSettings)
                 viewModel.TrackObjectSettings.Add(CopyProperties(objectSettings, new TrackObjectSettingsViewModel()));

@@ -18,7 +18,7 @@ namespace ArgTrack.Commands.Tracks
             }
 
             track.BestLineSegments.RemoveAt(track.SelectedBestLineSectionIndex);
-            track.RecalculateBestLineSectionIndexz();
+            track.RecalculateBestLineSectionIndexes();
         }
 
         public override bool CanExecute(object parameter)

@@ -28,12 +28,12 @@ namespace ArgTrack.Commands.Tracks
                 track.TrackSections.RemoveAt(track.SelectedTrackSectionIndex);
                 // Section indexes are stored per item, so they must be renumbered after any
                 // removal.
-                track.RecalculateTrackSectionIndexz();
+                track.RecalculateTrackSectionIndexes();
             }
             else
             {
                 track.PitLaneSections.RemoveAt(track.SelectedPitLaneSectionIndex);
-                track.RecalculatePitLaneSectionIndexz();
+                track.RecalculatePitLaneSectionIndexes();
             }
         }
 

@@ -36,7 +36,7 @@ namespace ArgTrack.Commands.Tracks
             {
                 // Inserting at the selected index pushes the selected segment down one place.
                 track.BestLineSegments.Insert(track.SelectedBestLineSectionIndex, bestLineSegment);
-                track.RecalculateBestLineSectionIndexz();
+                track.RecalculateBestLineSectionIndexes();
             }
         }
 

@@ -31,7 +31,7 @@ namespace ArgTrack.Commands.Tracks
             if (dialogResult.HasValue && dialogResult.Value)
             {
                 track.PitLaneSections.Insert(track.SelectedPitLaneSectionIndex, trackSection);
-                track.RecalculatePitLaneSectionIndexz();
+                track.RecalculatePitLaneSectionIndexes();
                 // Moves the selection back one place after the insert, as the bound selection is
                 // taken to shift during the insert.
                 track.SelectedPitLaneSectionIndex--;

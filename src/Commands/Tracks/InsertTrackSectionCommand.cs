@@ -31,7 +31,7 @@ namespace ArgTrack.Commands.Tracks
             if (dialogResult.HasValue && dialogResult.Value)
             {
                 track.TrackSections.Insert(track.SelectedTrackSectionIndex, trackSection);
-                track.RecalculateTrackSectionIndexz();
+                track.RecalculateTrackSectionIndexes();
                 // Moves the selection back one place after the insert, as the bound selection is
                 // taken to shift during the insert.
                 track.SelectedTrackSectionIndex--;

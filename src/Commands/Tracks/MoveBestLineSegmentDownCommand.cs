@@ -14,7 +14,7 @@ namespace ArgTrack.Commands.Tracks
             }
 
             track.BestLineSegments.Move(track.SelectedBestLineSectionIndex, track.SelectedBestLineSectionIndex + 1);
-            track.RecalculateBestLineSectionIndexz();
+            track.RecalculateBestLineSectionIndexes();
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace ArgTrack.Commands.Tracks
             }
 
             track.PitLaneSections.Move(track.SelectedPitLaneSectionIndex, track.SelectedPitLaneSectionIndex + 1);
-            track.RecalculatePitLaneSectionIndexz();
+            track.RecalculatePitLaneSectionIndexes();
         }
 
         /// <summary>

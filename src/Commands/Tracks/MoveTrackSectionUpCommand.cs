@@ -14,7 +14,7 @@ namespace ArgTrack.Commands.Tracks
             }
 
             track.TrackSections.Move(track.SelectedTrackSectionIndex, track.SelectedTrackSectionIndex - 1);
-            track.RecalculateTrackSectionIndexz();
+            track.RecalculateTrackSectionIndexes();
         }
 
         public override bool CanExecute(object parameter)

@@ -120,19 +120,19 @@ namespace ArgTrack.Features.Main
             set { BestLineSegments.SelectedIndex = value; }
         }
 
-        public void RecalculateTrackSectionIndexz()
+        public void RecalculateTrackSectionIndexes()
         {
             for (int i = 0; i < TrackSections.Count; i++)
                 TrackSections[i].Index = i;
         }
 
-        public void RecalculatePitLaneSectionIndexz()
+        public void RecalculatePitLaneSectionIndexes()
         {
             for (int i = 0; i < PitLaneSections.Count; i++)
                 PitLaneSections[i].Index = i;
         }
 
-        public void RecalculateBestLineSectionIndexz()
+        public void RecalculateBestLineSectionIndexes()
         {
             for (int i = 0; i < BestLineSegments.Count; i++)
                 BestLineSegments[i].Index = i;

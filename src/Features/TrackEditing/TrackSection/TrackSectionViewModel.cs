@@ -7,7 +7,7 @@ namespace ArgTrack.Features.TrackEditing.TrackSection
 {
     /// <summary>
     /// One track or pit lane section with its commands. Index is the section's place in its list,
-    /// kept up to date by the track view model's Recalculate...Indexz methods.
+    /// kept up to date by the track view model's Recalculate...Indexes methods.
     /// </summary>
     public class TrackSectionViewModel : BaseViewModel
     {
