@@ -40,17 +40,17 @@ namespace ArgTrack.Features.Main
         /// Runs on every layout pass of the drawing grid as well as on window resize, so the
         /// viewport size stays in step with the grid.
         /// </summary>
-        private void GridGrid_OnLayoutUpdated(object sender, EventArgs e)
+        private void DrawingGrid_OnLayoutUpdated(object sender, EventArgs e)
         {
-            RecalculateDrawingAreaStuffz();
+            RecalculateDrawingArea();
         }
 
         private void MainTreeWindow_OnSizeChanged(object sender, SizeChangedEventArgs e)
         {
-            RecalculateDrawingAreaStuffz();
+            RecalculateDrawingArea();
         }
 
-        private void RecalculateDrawingAreaStuffz()
+        private void RecalculateDrawingArea()
         {
             TrackLayoutViewModel viewModel = MainViewModelPasserArounder.MainViewModel.TrackLayoutViewModel;
             // No track layout exists before a track is loaded; resizing then does nothing.
@@ -59,8 +59,8 @@ namespace ArgTrack.Features.Main
 
             // The 16 and 20 pixels leave room for the vertical and horizontal scrollbars; a 500 by
             // 400 grid gives a 484 by 380 viewport.
-            viewModel.ViewportWidth = GridGrid.ActualWidth - 16;
-            viewModel.ViewportHeight = GridGrid.ActualHeight - 20;
+            viewModel.ViewportWidth = DrawingGrid.ActualWidth - 16;
+            viewModel.ViewportHeight = DrawingGrid.ActualHeight - 20;
             viewModel.RecalculateViewAndScrollbars();
         }
 
