@@ -13,17 +13,17 @@ namespace ArgTrack.Commands.Tracks
         /// </summary>
         public override void Execute(object parameter)
         {
-            var eleveationBytes = parameter as byte[];
-            if (eleveationBytes == null)
+            var bytes = parameter as byte[];
+            if (bytes == null)
             {
                 return;
             }
 
-            var eleveationBytesCopy = new byte[eleveationBytes.Length];
-            Array.Copy(eleveationBytes, 0, eleveationBytesCopy, 0, eleveationBytes.Length);
+            var bytesCopy = new byte[bytes.Length];
+            Array.Copy(bytes, 0, bytesCopy, 0, bytes.Length);
 
             var viewModel = new GenericByteListEditingViewModel();
-            viewModel.SetData(eleveationBytesCopy);
+            viewModel.SetData(bytesCopy);
 
             var trackGenericByteListDetailsWindow = new TrackGenericByteListDetailsWindow()
             {
@@ -39,7 +39,7 @@ namespace ArgTrack.Commands.Tracks
                 // write goes out of range.
                 for (int i = 0; i <= viewModel.ByteData.Count - 1; i++)
                 {
-                    eleveationBytes[i] = viewModel.ByteData[i].Value;
+                    bytes[i] = viewModel.ByteData[i].Value;
                 }
             }
         }

@@ -12,25 +12,25 @@ namespace ArgTrack.Commands.Tracks
         /// </summary>
         public override void Execute(object parameter)
         {
-            var eleveationByte = parameter as EditableByteData;
-            if (eleveationByte == null)
+            var byteData = parameter as EditableByteData;
+            if (byteData == null)
             {
                 return;
             }
 
-            var eleveationByteCopy = new EditableByteData(eleveationByte.Value);
+            var byteDataCopy = new EditableByteData(byteData.Value);
 
             var trackGenericByteValueDetailsWindow = new TrackGenericByteValueDetailsWindow()
             {
                 Owner = Application.Current.MainWindow,
-                DataContext = eleveationByteCopy
+                DataContext = byteDataCopy
             };
 
             bool? dialogResult = trackGenericByteValueDetailsWindow.ShowDialog();
 
             if (dialogResult.HasValue && dialogResult.Value)
             {
-                eleveationByte.Value = eleveationByteCopy.Value;
+                byteData.Value = byteDataCopy.Value;
             }
         }
     }

@@ -20,8 +20,8 @@ namespace ArgTrack.Commands.Tracks
         /// </summary>
         public override void Execute(object parameter)
         {
-            var track = parameter as HorizonEditingViewModel;
-            if (track == null)
+            var viewModel = parameter as HorizonEditingViewModel;
+            if (viewModel == null)
             {
                 return;
             }
@@ -43,7 +43,7 @@ namespace ArgTrack.Commands.Tracks
             byte[] horizonData = new byte[4096];
             Array.Copy(fileData, 0, horizonData, 0, 4096);
 
-            track.HorizonBytes = horizonData;
+            viewModel.HorizonBytes = horizonData;
         }
     }
 }

@@ -18,8 +18,8 @@ namespace ArgTrack.Commands.Tracks
         /// </summary>
         public override void Execute(object parameter)
         {
-            var track = parameter as HorizonEditingViewModel;
-            if (track == null)
+            var viewModel = parameter as HorizonEditingViewModel;
+            if (viewModel == null)
             {
                 return;
             }
@@ -31,7 +31,7 @@ namespace ArgTrack.Commands.Tracks
                 return;
             }
 
-            File.WriteAllBytes(path, track.HorizonBytes);
+            File.WriteAllBytes(path, viewModel.HorizonBytes);
         }
     }
 }

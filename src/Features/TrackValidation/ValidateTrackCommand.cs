@@ -18,17 +18,17 @@ namespace ArgTrack.Features.TrackValidation
             var trackViewModel = mainViewModel.TrackViewModel;
 
             var validator = new TrackValidator();
-            var res = validator.Validate(trackViewModel);
-            var all = new TrackValidationViewModel();
-            foreach (var trackValidationResult in res)
+            var results = validator.Validate(trackViewModel);
+            var trackValidationViewModel = new TrackValidationViewModel();
+            foreach (var trackValidationResult in results)
             {
-                TrackValidationResultViewModel x = new TrackValidationResultViewModel();
-                x.Message = trackValidationResult.Message;
-                all.Results.Add(x);
+                TrackValidationResultViewModel trackValidationResultViewModel = new TrackValidationResultViewModel();
+                trackValidationResultViewModel.Message = trackValidationResult.Message;
+                trackValidationViewModel.Results.Add(trackValidationResultViewModel);
             }
 
-            var window = new TrackValidationWindow { Owner = System.Windows.Application.Current.MainWindow, DataContext = all };
-            bool? result = window.ShowDialog();
+            var window = new TrackValidationWindow { Owner = System.Windows.Application.Current.MainWindow, DataContext = trackValidationViewModel };
+            window.ShowDialog();
         }
 
         /// <summary>

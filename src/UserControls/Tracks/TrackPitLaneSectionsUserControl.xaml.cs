@@ -24,11 +24,11 @@ namespace ArgTrack.UserControls.Tracks
 		private void Control_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
 			// Only a ListView sender is handled; any other sender is ignored.
-			var ListView = sender as ListView;
-			if (ListView == null)
+			var listView = sender as ListView;
+			if (listView == null)
 				return;
 
-			var section = ListView.SelectedValue as TrackSectionViewModel;
+			var section = listView.SelectedValue as TrackSectionViewModel;
 			// Nothing opens when no section is selected or the selected value isn't a section view
 			// model.
 			if (section == null)

@@ -23,13 +23,13 @@ namespace ArgTrack.UserControls.Tracks
 
         private void Control_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            var ListView = sender as ListView;
-            if (ListView == null)
+            var listView = sender as ListView;
+            if (listView == null)
                 return;
 
             // SelectedValue equals the selected item only while no SelectedValuePath is set;
             // otherwise the cast fails and nothing opens.
-            var section = ListView.SelectedValue as TrackSectionViewModel;
+            var section = listView.SelectedValue as TrackSectionViewModel;
             if (section == null)
                 return;
 

@@ -18,8 +18,8 @@ namespace ArgTrack.Features.Application.About
             viewModel.VersionLatestLabel = Visibility.Collapsed;
             viewModel.VersionNewAvailable = Visibility.Collapsed;
 
-            var getLatestVersion = new VersionChecker();
-            var latestVersion = getLatestVersion.GetLatestVersion();
+            var versionChecker = new VersionChecker();
+            var latestVersion = versionChecker.GetLatestVersion();
 
             // An empty string means the download or parsing failed.
             if (string.IsNullOrEmpty(latestVersion))
@@ -29,7 +29,7 @@ namespace ArgTrack.Features.Application.About
             }
 
             viewModel.LatestVersion = latestVersion;
-            var newVersion = getLatestVersion.Compare(viewModel.CurrentVersion, latestVersion);
+            var newVersion = versionChecker.Compare(viewModel.CurrentVersion, latestVersion);
 
             if (newVersion)
             {
