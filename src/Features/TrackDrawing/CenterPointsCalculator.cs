@@ -37,15 +37,15 @@ namespace ArgTrack.Features.TrackDrawing
 
             // Pitlane section
             // Find pit lane exit by command #134 location
-            var pitLaneConnectingSecionIndex = FindPitLaneConnectingSectionIndex(track);
+            var pitLaneConnectingSectionIndex = FindPitLaneConnectingSectionIndex(track);
             // Find section containing track width change command at this position
-            var pitLaneConnectingSectionTrackWidth = FindWidthOfPitLaneConnectingTrackSection(track, pitLaneConnectingSecionIndex);
+            var pitLaneConnectingSectionTrackWidth = FindWidthOfPitLaneConnectingTrackSection(track, pitLaneConnectingSectionIndex);
             // Calculate width between track and pit lane
             var pitLanes = new List<LayoutSectionData>();
             // With no command 134 the index is -1 and the pit lane list stays empty.
-            if (pitLaneConnectingSecionIndex >= 0)
+            if (pitLaneConnectingSectionIndex >= 0)
             {
-                var pitLaneConnectingSection = trackSections[pitLaneConnectingSecionIndex];
+                var pitLaneConnectingSection = trackSections[pitLaneConnectingSectionIndex];
                 initialAngle = pitLaneConnectingSection.StartAngle;
                 // The pit lane centre sits the connecting track width minus 640 units sideways;
                 // dividing by 1024 converts units to drawing length, so a width of 2688 gives
@@ -200,11 +200,9 @@ namespace ArgTrack.Features.TrackDrawing
 
         public static void CalculateCCLine(List<ComputerCarLineLayoutData> ccLine, List<LayoutSectionData> trackSectionLayoutData)
         {
-            List<ComputerCarLineLayoutData> m_vLine = ccLine;
-            List<LayoutSectionData> m_vTrack = trackSectionLayoutData;
             // An empty line leaves everything untouched; a non-empty line needs at least one track
             // section.
-            if (m_vLine.Count == 0)
+            if (ccLine.Count == 0)
             {
                 return;
             }
@@ -214,10 +212,10 @@ namespace ArgTrack.Features.TrackDrawing
             int lineLength = 0;
             int trackIndex = 0;
             int lineIndex = 0;
-            lineSegment = m_vLine[lineIndex];
+            lineSegment = ccLine[lineIndex];
             lineIndex++;
             lineLength = lineSegment.Length;
-            trackSection = m_vTrack[trackIndex];
+            trackSection = trackSectionLayoutData[trackIndex];
             trackIndex++;
             trackLength = trackSection.Length;
             double posX = trackSection.StartPosition.X;
@@ -240,7 +238,7 @@ namespace ArgTrack.Features.TrackDrawing
                 // the line distance.
                 while (lineLength > trackLength)
                 {
-                    trackSection = m_vTrack[trackIndex++];
+                    trackSection = trackSectionLayoutData[trackIndex++];
                     // A null entry makes the search step back three sections, clamped to index 1,
                     // and stops the loop by matching the lengths.
                     if (trackSection == null)
@@ -251,7 +249,7 @@ namespace ArgTrack.Features.TrackDrawing
                         {
                             trackIndex = 1;
                         }
-                        trackSection = m_vTrack[trackIndex];
+                        trackSection = trackSectionLayoutData[trackIndex];
                     }
                     else
                     {
@@ -277,12 +275,12 @@ namespace ArgTrack.Features.TrackDrawing
                 intersect(lineSegment, trackPosX, trackPosY, trackAngle);
                 // The next segment inherits this segment's end position and angle, and the
                 // distance grows by its own length.
-                if (lineIndex < m_vLine.Count)
+                if (lineIndex < ccLine.Count)
                 {
                     posX = lineSegment.getPosXEnd();
                     posY = lineSegment.getPosYEnd();
                     angle = lineSegment.getAngleEnd();
-                    lineSegment = m_vLine[lineIndex];
+                    lineSegment = ccLine[lineIndex];
                     lineIndex++;
                     lineLength += lineSegment.getTlu();
                     lineSegment.setPosXStart(posX);

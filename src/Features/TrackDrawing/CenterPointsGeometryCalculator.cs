@@ -37,9 +37,7 @@ namespace ArgTrack.Features.TrackDrawing
         public static List<LayoutSectionData> GetTrackLayoutSections(TrackViewModel track)
         {
             double startX = CalculateStartX(track.TrackHeader.TrackCenterX);
-            // The Y origin goes through CalculateStartX, which gives the same result as
-            // CalculateStartY because both shift left by 3.
-            double startY = CalculateStartX(track.TrackHeader.TrackCenterY);
+            double startY = CalculateStartY(track.TrackHeader.TrackCenterY);
             // Sections are chained: each one starts at the end point and end angle of the one
             // before, so the order of TrackSections decides the shape.
             List<LayoutSectionData> trackSections = LayoutSectionDataFromTrackSectionList(track.TrackSections, track.TrackHeader.FirstSectionAngle, startX, startY, lengthFromSection: true);
@@ -138,9 +136,9 @@ namespace ArgTrack.Features.TrackDrawing
                 // The two values swap: either one segment of the full length, or Length segments
                 // of length 1 each.
                 int lengthPerTrackSection = lengthFromSection ? section.Length : 1;
-                int legnthOfTrackSectionLoop = lengthFromSection ? 1 : section.Length;
+                int lengthOfTrackSectionLoop = lengthFromSection ? 1 : section.Length;
 
-                for (int i = 0; i < legnthOfTrackSectionLoop; i++)
+                for (int i = 0; i < lengthOfTrackSectionLoop; i++)
                 {
                     LayoutSectionData singleSectionLayout = CalculateLayoutCenterLine(cx, cy, currentStartAngle, lengthPerTrackSection, section.Curvature);
                     cx = singleSectionLayout.EndPosition.X;
@@ -196,29 +194,29 @@ namespace ArgTrack.Features.TrackDrawing
         {
             // The offset is the section width minus 640 in raw units, and dividing by 1024 turns
             // it into track units. A width of 1664 gives an offset of 1.0.
-            var aFaktor = sectionWidth - 640;
+            var distanceBetweenTrackAndPitLanes = sectionWidth - 640;
 
             // 0.00009587380 is about 2π/65536, so a game angle of 16384 is about a quarter turn.
-            var x2 = Math.Cos(Math.PI - startSection.StartAngle * 0.00009587380) * aFaktor / 1024;
-            var y2 = Math.Sin(Math.PI - startSection.StartAngle * 0.00009587380) * aFaktor / 1024;
+            var pitLaneDisplacementX = Math.Cos(Math.PI - startSection.StartAngle * 0.00009587380) * distanceBetweenTrackAndPitLanes / 1024;
+            var pitLaneDisplacementY = Math.Sin(Math.PI - startSection.StartAngle * 0.00009587380) * distanceBetweenTrackAndPitLanes / 1024;
 
-            double x11;
-            double y11;
+            double coordinateX;
+            double coordinateY;
 
             // Right and left pits use the same offset with opposite sign, mirrored across the
             // centre line.
             if (pitsSide == TrackSide.Right)
             {
-                x11 = startSection.StartPosition.X - x2;
-                y11 = startSection.StartPosition.Y + y2;
+                coordinateX = startSection.StartPosition.X - pitLaneDisplacementX;
+                coordinateY = startSection.StartPosition.Y + pitLaneDisplacementY;
             }
             else
             {
-                x11 = startSection.StartPosition.X - x2 * -1;
-                y11 = startSection.StartPosition.Y + y2 * -1;
+                coordinateX = startSection.StartPosition.X - pitLaneDisplacementX * -1;
+                coordinateY = startSection.StartPosition.Y + pitLaneDisplacementY * -1;
             }
 
-            return new Point(x11, y11);
+            return new Point(coordinateX, coordinateY);
         }
 
         private static int FindPitLaneConnectingSectionIndex(List<LayoutSectionData> layoutSections)

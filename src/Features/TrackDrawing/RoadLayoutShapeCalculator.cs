@@ -52,18 +52,18 @@ namespace ArgTrack.Features.TrackDrawing
 
         private static PointCollection BuildSectionPointCollectionFromRoadLayout(RoadLayoutSectionData layoutSection)
         {
-            PointCollection pta;
+            PointCollection points;
 
             if (layoutSection.IsStraight)
             {
-                pta = GetStraight(layoutSection);
+                points = GetStraight(layoutSection);
             }
             else
             {
-                pta = GetCurve(layoutSection);
+                points = GetCurve(layoutSection);
             }
 
-            return pta;
+            return points;
         }
 
         private static PointCollection GetStraight(RoadLayoutSectionData t)
@@ -75,16 +75,16 @@ namespace ArgTrack.Features.TrackDrawing
             // each side of the centre line.
             double startWidthDimension = t.StartWidth / 1024d;
 
-            Point result5 = Geometry.GetLegacyPointPerpendicular(t.StartPosition, angle, startWidthDimension);
-            Point result4 = Geometry.GetLegacyPointPerpendicular(t.StartPosition, angle, -startWidthDimension);
+            Point startLeft = Geometry.GetLegacyPointPerpendicular(t.StartPosition, angle, startWidthDimension);
+            Point startRight = Geometry.GetLegacyPointPerpendicular(t.StartPosition, angle, -startWidthDimension);
 
             double endWidthDimension = t.EndWidth / 1024d;
-            Point result2 = Geometry.GetLegacyPointPerpendicular(t.EndPosition, angle, endWidthDimension);
-            Point result3 = Geometry.GetLegacyPointPerpendicular(t.EndPosition, angle, -endWidthDimension);
+            Point endLeft = Geometry.GetLegacyPointPerpendicular(t.EndPosition, angle, endWidthDimension);
+            Point endRight = Geometry.GetLegacyPointPerpendicular(t.EndPosition, angle, -endWidthDimension);
 
             // The outline runs start-left, end-left, end-right, start-right and back to the first
             // point, so the polygon is closed.
-            return new PointCollection() { result5, result2, result3, result4, result5 };
+            return new PointCollection() { startLeft, endLeft, endRight, startRight, startLeft };
         }
 
         private static PointCollection GetCurve(RoadLayoutSectionData t)

@@ -76,9 +76,9 @@ namespace ArgTrack.Features.TrackDrawing
             // start width.
             var pitLaneRoadSections = RoadLayoutGeometryCalculator.CalculateRoadSections(result.PitLaneSections, 640);
 
-            var result2 = CenterPointsGeometryCalculator.CalculateCenterPointsPerSectionOneLengthEach(_trackViewModel);
-            RoadSectionsOnePerLength = RoadLayoutGeometryCalculator.CalculateRoadSections(result2.TrackSections, _trackViewModel.TrackHeader.TrackStartWidth);
-            var pitLaneRoadSectionsOnePerLength = RoadLayoutGeometryCalculator.CalculateRoadSections(result2.PitLaneSections, 640);
+            var resultOnePerLength = CenterPointsGeometryCalculator.CalculateCenterPointsPerSectionOneLengthEach(_trackViewModel);
+            RoadSectionsOnePerLength = RoadLayoutGeometryCalculator.CalculateRoadSections(resultOnePerLength.TrackSections, _trackViewModel.TrackHeader.TrackStartWidth);
+            var pitLaneRoadSectionsOnePerLength = RoadLayoutGeometryCalculator.CalculateRoadSections(resultOnePerLength.PitLaneSections, 640);
 
             // Verges need both the per-section and the one-per-length road sections, so both must
             // be computed first.

@@ -31,12 +31,12 @@ namespace ArgTrack.Features.TrackDrawing
             List<VergeLayoutSectionData> rightVerges =
                 CalculateRightVerges(layoutSections, initialRightVergeWidth);
 
-            SurroundingArea drawingLayout = MainViewModelPasserArounder.MainViewModel.TrackViewModel.TrackSettings.SurroundingArea;
+            SurroundingArea surroundingArea = MainViewModelPasserArounder.MainViewModel.TrackViewModel.TrackSettings.SurroundingArea;
             foreach (VergeLayoutSectionData leftVergeSection in leftVerges)
             {
                 PointCollection pointCollection =
                     GetVergePointCollection(leftVergeSection, VergeSide.Left, detailedRoadSections);
-                ObservableCollection<TrackShapeData> shapesData = PointsToShapesConverter.Convert(pointCollection, DrawingLayout.ForVerges(drawingLayout));
+                ObservableCollection<TrackShapeData> shapesData = PointsToShapesConverter.Convert(pointCollection, DrawingLayout.ForVerges(surroundingArea));
                 shapes.AddRange(shapesData);
             }
 
@@ -44,7 +44,7 @@ namespace ArgTrack.Features.TrackDrawing
             {
                 PointCollection pointCollection =
                     GetVergePointCollection(rightVergeSection, VergeSide.Right, detailedRoadSections);
-                ObservableCollection<TrackShapeData> shapesData = PointsToShapesConverter.Convert(pointCollection, DrawingLayout.ForVerges(drawingLayout));
+                ObservableCollection<TrackShapeData> shapesData = PointsToShapesConverter.Convert(pointCollection, DrawingLayout.ForVerges(surroundingArea));
                 shapes.AddRange(shapesData);
             }
 
@@ -165,14 +165,14 @@ namespace ArgTrack.Features.TrackDrawing
         {
             // Same angle scale as the pit offset: about 2π/65536 per game unit, with the width in
             // 1/1024 units.
-            var faktor = Math.Cos(Math.PI - angle * 0.00009587380) * fullTrackWidth / 1024;
-            var faktor2 = Math.Sin(Math.PI - angle * 0.00009587380) * fullTrackWidth / 1024;
+            var offsetX = Math.Cos(Math.PI - angle * 0.00009587380) * fullTrackWidth / 1024;
+            var offsetY = Math.Sin(Math.PI - angle * 0.00009587380) * fullTrackWidth / 1024;
             switch (vergeSide)
             {
                 case VergeSide.Left:
-                    return new Point(position.X + faktor, position.Y - faktor2);
+                    return new Point(position.X + offsetX, position.Y - offsetY);
                 case VergeSide.Right:
-                    return new Point(position.X - faktor, position.Y + faktor2);
+                    return new Point(position.X - offsetX, position.Y + offsetY);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(vergeSide), vergeSide, null);
             }
@@ -208,13 +208,13 @@ namespace ArgTrack.Features.TrackDrawing
 
         private static PointCollection GetStraight(VergeLayoutSectionData vergeLayout)
         {
-            PointCollection pta = new PointCollection();
-            pta.Add(new Point(vergeLayout.StartPosition.X, vergeLayout.StartPosition.Y));
-            pta.Add(new Point(vergeLayout.OuterStartPosition.X, vergeLayout.OuterStartPosition.Y));
-            pta.Add(new Point(vergeLayout.OuterEndPosition.X, vergeLayout.OuterEndPosition.Y));
-            pta.Add(new Point(vergeLayout.EndPosition.X, vergeLayout.EndPosition.Y));
+            PointCollection points = new PointCollection();
+            points.Add(new Point(vergeLayout.StartPosition.X, vergeLayout.StartPosition.Y));
+            points.Add(new Point(vergeLayout.OuterStartPosition.X, vergeLayout.OuterStartPosition.Y));
+            points.Add(new Point(vergeLayout.OuterEndPosition.X, vergeLayout.OuterEndPosition.Y));
+            points.Add(new Point(vergeLayout.EndPosition.X, vergeLayout.EndPosition.Y));
 
-            return pta;
+            return points;
         }
 
         private static PointCollection GetVergePointCollectionCurve(VergeLayoutSectionData vergeLayout,
@@ -238,7 +238,7 @@ namespace ArgTrack.Features.TrackDrawing
         private static PointCollection GetCurve(VergeLayoutSectionData vergeLayout,
             VergeSide vergeSide)
         {
-            PointCollection pta = new PointCollection();
+            PointCollection points = new PointCollection();
 
             int legacyStartWidth;
             int legacyEndWidth;
@@ -262,17 +262,17 @@ namespace ArgTrack.Features.TrackDrawing
                 PointCollection left = Geometry.BuildArcForLeftVerge(vergeLayout.CircleCenterForCurve, vergeLayout.StartAngle,
                     vergeLayout.EndAngle, vergeLayout.Radius, legacyStartWidth, legacyEndWidth);
 
-                pta.AddRange(left);
+                points.AddRange(left);
             }
             else
             {
                 PointCollection right = Geometry.BuildArcForRightVerge(vergeLayout.CircleCenterForCurve, vergeLayout.StartAngle,
                     vergeLayout.EndAngle, vergeLayout.Radius, legacyStartWidth, legacyEndWidth);
 
-                pta.AddRange(right);
+                points.AddRange(right);
             }
 
-            return pta;
+            return points;
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace ArgTrack.Features.TrackDrawing
         /// </summary>
         private static PointCollection BacktrackingPoints(VergeLayoutSectionData vergeLayout, List<RoadLayoutSectionData> detailedRoad)
         {
-            PointCollection outerBacktrackingpta = new PointCollection();
+            PointCollection outerBacktrackingPoints = new PointCollection();
 
             int outerBacktrackingStopIndex = 0;
 
@@ -305,7 +305,7 @@ namespace ArgTrack.Features.TrackDrawing
             {
                 RoadLayoutSectionData ts = detailedRoad[tsI];
 
-                outerBacktrackingpta.Add(new Point(ts.EndPosition.X, ts.EndPosition.Y));
+                outerBacktrackingPoints.Add(new Point(ts.EndPosition.X, ts.EndPosition.Y));
 
                 if (Math.Abs(ts.StartPosition.X - vergeLayout.StartPosition.X) < 0.000001)
                 {
@@ -316,8 +316,8 @@ namespace ArgTrack.Features.TrackDrawing
                 }
             }
 
-            outerBacktrackingpta.Add(new Point(vergeLayout.StartPosition.X, vergeLayout.StartPosition.Y));
-            return outerBacktrackingpta;
+            outerBacktrackingPoints.Add(new Point(vergeLayout.StartPosition.X, vergeLayout.StartPosition.Y));
+            return outerBacktrackingPoints;
         }
 
     }
