@@ -50,11 +50,11 @@ namespace ArgTrack.Features.TrackDrawing
                 // The pit lane centre sits the connecting track width minus 640 units sideways;
                 // dividing by 1024 converts units to drawing length, so a width of 2688 gives
                 // 2048/1024 = 2.0.
-                var distanceBetweenTrackAndPitLanes = pitLaneConnectingSectionTrackWidth - 640;
+                var distanceBetweenTrackAndPitLanes = pitLaneConnectingSectionTrackWidth - LayoutConstants.PitLaneWidth;
                 // The factor is 2π/65536, turning a 16-bit game angle into radians; 16384 maps to
                 // about π/2.
-                var pitLaneDisplacementX = Math.Cos(Math.PI - pitLaneConnectingSection.StartAngle * 0.00009587379924285257) * (distanceBetweenTrackAndPitLanes) / 1024d;
-                var pitLaneDisplacementY = Math.Sin(Math.PI - pitLaneConnectingSection.StartAngle * 0.00009587379924285257) * (distanceBetweenTrackAndPitLanes) / 1024d;
+                var pitLaneDisplacementX = Math.Cos(Math.PI - pitLaneConnectingSection.StartAngle * LayoutConstants.AngleScaleRadians) * (distanceBetweenTrackAndPitLanes) / LayoutConstants.TrackWidthUnitsPerLengthUnit;
+                var pitLaneDisplacementY = Math.Sin(Math.PI - pitLaneConnectingSection.StartAngle * LayoutConstants.AngleScaleRadians) * (distanceBetweenTrackAndPitLanes) / LayoutConstants.TrackWidthUnitsPerLengthUnit;
                 if (track.TrackSettings.PitsSide == TrackSide.Right)
                 {
                     coordinateX = pitLaneConnectingSection.StartPosition.X - pitLaneDisplacementX;
@@ -222,7 +222,7 @@ namespace ArgTrack.Features.TrackDrawing
             double posY = trackSection.StartPosition.Y;
             // The first segment starts offset sideways from the track start by its displacement,
             // in units of 1/1024.
-            double displacement = lineSegment.Displacement / 1024.0;
+            double displacement = lineSegment.Displacement / LayoutConstants.TrackWidthUnitsPerLengthUnit;
             double angleStart = trackSection.StartAngle * s_dANGLE_SCALE;
             lineSegment.setAngleStart(angleStart);
             lineSegment.setPosXStart(posX + Math.Cos(angleStart) * displacement);

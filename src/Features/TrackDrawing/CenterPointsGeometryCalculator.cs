@@ -194,11 +194,11 @@ namespace ArgTrack.Features.TrackDrawing
         {
             // The offset is the section width minus 640 in raw units, and dividing by 1024 turns
             // it into track units. A width of 1664 gives an offset of 1.0.
-            var distanceBetweenTrackAndPitLanes = sectionWidth - 640;
+            var distanceBetweenTrackAndPitLanes = sectionWidth - LayoutConstants.PitLaneWidth;
 
             // 0.00009587380 is about 2π/65536, so a game angle of 16384 is about a quarter turn.
-            var pitLaneDisplacementX = Math.Cos(Math.PI - startSection.StartAngle * 0.00009587380) * distanceBetweenTrackAndPitLanes / 1024;
-            var pitLaneDisplacementY = Math.Sin(Math.PI - startSection.StartAngle * 0.00009587380) * distanceBetweenTrackAndPitLanes / 1024;
+            var pitLaneDisplacementX = Math.Cos(Math.PI - startSection.StartAngle * 0.00009587380) * distanceBetweenTrackAndPitLanes / LayoutConstants.TrackWidthUnitsPerLengthUnit;
+            var pitLaneDisplacementY = Math.Sin(Math.PI - startSection.StartAngle * 0.00009587380) * distanceBetweenTrackAndPitLanes / LayoutConstants.TrackWidthUnitsPerLengthUnit;
 
             double coordinateX;
             double coordinateY;

@@ -99,12 +99,14 @@ namespace ArgTrack.Features.TrackDrawing
         // A point w to the right of the centre line lies at radius R - w, one to the left at R + w.
         private static PointCollection BuildLeftEdgeArc(Point circleCenter, int startAngle, int endAngle, double radius, int startWidth, int endWidth)
         {
-            return BuildArc(circleCenter, startAngle, endAngle, radius + startWidth / 1024.0, radius + endWidth / 1024.0);
+            return BuildArc(circleCenter, startAngle, endAngle,
+                radius + startWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit, radius + endWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit);
         }
 
         private static PointCollection BuildRightEdgeArc(Point circleCenter, int startAngle, int endAngle, double radius, int startWidth, int endWidth)
         {
-            return BuildArc(circleCenter, startAngle, endAngle, radius - startWidth / 1024.0, radius - endWidth / 1024.0);
+            return BuildArc(circleCenter, startAngle, endAngle,
+                radius - startWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit, radius - endWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit);
         }
 
         /// <summary>

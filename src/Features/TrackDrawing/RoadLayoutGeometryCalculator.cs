@@ -105,14 +105,14 @@ namespace ArgTrack.Features.TrackDrawing
                         if (roadLayoutInfo.Curvature != 0)
                         {
                             var segmentAngle = roadLayoutInfo.StartAngle + widthChangeLength * roadLayoutInfo.Curvature;
-                            var x = roadLayoutInfo.CircleCenterForCurve.X - roadLayoutInfo.Radius * Math.Cos(segmentAngle * 0.00009587379924285257);
-                            var y = roadLayoutInfo.CircleCenterForCurve.Y + roadLayoutInfo.Radius * Math.Sin(segmentAngle * 0.00009587379924285257);
+                            var x = roadLayoutInfo.CircleCenterForCurve.X - roadLayoutInfo.Radius * Math.Cos(segmentAngle * LayoutConstants.AngleScaleRadians);
+                            var y = roadLayoutInfo.CircleCenterForCurve.Y + roadLayoutInfo.Radius * Math.Sin(segmentAngle * LayoutConstants.AngleScaleRadians);
                             roadLayoutInfo.WidthChangeEndPosition = new Point(x, y);
                         }
                         else
                         {
-                            var x = roadLayoutInfo.StartPosition.X - widthChangeLength * Math.Sin(roadLayoutInfo.StartAngle * 0.00009587379924285257);
-                            var y = roadLayoutInfo.StartPosition.Y + widthChangeLength * Math.Cos(roadLayoutInfo.StartAngle * 0.00009587379924285257);
+                            var x = roadLayoutInfo.StartPosition.X - widthChangeLength * Math.Sin(roadLayoutInfo.StartAngle * LayoutConstants.AngleScaleRadians);
+                            var y = roadLayoutInfo.StartPosition.Y + widthChangeLength * Math.Cos(roadLayoutInfo.StartAngle * LayoutConstants.AngleScaleRadians);
                             roadLayoutInfo.WidthChangeEndPosition = new Point(x, y);
                         }
                     }
@@ -166,12 +166,12 @@ namespace ArgTrack.Features.TrackDrawing
         private static PointCollection GetStraightTrackPointCollection(int startAngle, Point startPosition, int startTrackWidth, int endAngle, Point endPosition, int endTrackWidth)
         {
             var startAngleInRadians = GeometryConversions.RadiansFromGameAngle(startAngle);
-            var widthInFeetAtStart = startTrackWidth / 1024.0;
+            var widthInFeetAtStart = startTrackWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
             var startPoint = Geometry.GetLegacyPointPerpendicular(startPosition, startAngleInRadians, widthInFeetAtStart);
             var otherSideAtStart = Geometry.GetLegacyPointPerpendicular(startPosition, startAngleInRadians, -widthInFeetAtStart);
 
             var endAngleInRadians = GeometryConversions.RadiansFromGameAngle(endAngle);
-            var widthInFeetAtEnd = endTrackWidth / 1024.0;
+            var widthInFeetAtEnd = endTrackWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
             var endPoint = Geometry.GetLegacyPointPerpendicular(endPosition, endAngleInRadians, widthInFeetAtEnd);
             var otherSideAtEnd = Geometry.GetLegacyPointPerpendicular(endPosition, endAngleInRadians, -widthInFeetAtEnd);
 
@@ -185,14 +185,14 @@ namespace ArgTrack.Features.TrackDrawing
 
             // Each edge lies half-width/1024 from the centre radius, so the track width counts as
             // a half-width either side.
-            var outside1Radius = t.Radius + t.StartWidth / 1024.0;
-            var inside1Radius = t.Radius - t.StartWidth / 1024.0;
-            var outside2Radius = t.Radius + t.EndWidth / 1024.0;
-            var inside2Radius = t.Radius - t.EndWidth / 1024.0;
+            var outside1Radius = t.Radius + t.StartWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
+            var inside1Radius = t.Radius - t.StartWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
+            var outside2Radius = t.Radius + t.EndWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
+            var inside2Radius = t.Radius - t.EndWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
 
             // reverse
-            var angle1 = (Math.PI - (t.StartAngle * 0.00009587379924285257));
-            var angle2 = (Math.PI - (t.EndAngle * 0.00009587379924285257));
+            var angle1 = (Math.PI - (t.StartAngle * LayoutConstants.AngleScaleRadians));
+            var angle2 = (Math.PI - (t.EndAngle * LayoutConstants.AngleScaleRadians));
             var circleCenterX = t.CircleCenterForCurve.X;
             var circleCenterY = t.CircleCenterForCurve.Y;
 

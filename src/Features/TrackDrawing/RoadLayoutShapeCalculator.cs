@@ -73,12 +73,12 @@ namespace ArgTrack.Features.TrackDrawing
 
             // Widths are in raw units of 1/1024 of a track unit and are used as half-widths on
             // each side of the centre line.
-            double startWidthDimension = t.StartWidth / 1024d;
+            double startWidthDimension = t.StartWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
 
             Point startLeft = Geometry.GetLegacyPointPerpendicular(t.StartPosition, angle, startWidthDimension);
             Point startRight = Geometry.GetLegacyPointPerpendicular(t.StartPosition, angle, -startWidthDimension);
 
-            double endWidthDimension = t.EndWidth / 1024d;
+            double endWidthDimension = t.EndWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
             Point endLeft = Geometry.GetLegacyPointPerpendicular(t.EndPosition, angle, endWidthDimension);
             Point endRight = Geometry.GetLegacyPointPerpendicular(t.EndPosition, angle, -endWidthDimension);
 

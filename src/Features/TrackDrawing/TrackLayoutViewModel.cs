@@ -74,17 +74,17 @@ namespace ArgTrack.Features.TrackDrawing
             RoadSections = RoadLayoutGeometryCalculator.CalculateRoadSections(result.TrackSections, _trackViewModel.TrackHeader.TrackStartWidth);
             // The pit lane is laid out with a fixed width of 640 rather than the track header's
             // start width.
-            var pitLaneRoadSections = RoadLayoutGeometryCalculator.CalculateRoadSections(result.PitLaneSections, 640);
+            var pitLaneRoadSections = RoadLayoutGeometryCalculator.CalculateRoadSections(result.PitLaneSections, LayoutConstants.PitLaneWidth);
 
             var resultOnePerLength = CenterPointsGeometryCalculator.CalculateCenterPointsPerSectionOneLengthEach(_trackViewModel);
             RoadSectionsOnePerLength = RoadLayoutGeometryCalculator.CalculateRoadSections(resultOnePerLength.TrackSections, _trackViewModel.TrackHeader.TrackStartWidth);
-            var pitLaneRoadSectionsOnePerLength = RoadLayoutGeometryCalculator.CalculateRoadSections(resultOnePerLength.PitLaneSections, 640);
+            var pitLaneRoadSectionsOnePerLength = RoadLayoutGeometryCalculator.CalculateRoadSections(resultOnePerLength.PitLaneSections, LayoutConstants.PitLaneWidth);
 
             // Verges need both the per-section and the one-per-length road sections, so both must
             // be computed first.
             VergeData = VergeLayoutCalculator.Calculate(RoadSections, RoadSectionsOnePerLength);
             TrackData = RoadLayoutShapeCalculator.Calculate(RoadSections, DrawingLayout.ForTrack());
-            PitLaneShapeData = RoadLayoutShapeCalculator.Calculate(result.PitLaneSections, 640, DrawingLayout.ForPitLane());
+            PitLaneShapeData = RoadLayoutShapeCalculator.Calculate(result.PitLaneSections, LayoutConstants.PitLaneWidth, DrawingLayout.ForPitLane());
             // The final flag is true for the main track and false for the pit lane call below.
             TrackSideObjectsShapeData = TracksideObjectsCalculator.Calculate(RoadSections, RoadSectionsOnePerLength, _trackViewModel.TrackObjectSettings, true);
             TrackSideObjectsPitShapeData = TracksideObjectsCalculator.Calculate(pitLaneRoadSections, pitLaneRoadSectionsOnePerLength, _trackViewModel.TrackObjectSettings, false);

@@ -38,7 +38,7 @@ namespace ArgTrack.Features.TrackDrawing
                 RoadLayoutSectionData section = roadSectionsOnePerLength[setting.Offset];
                 double angle = GeometryConversions.RadiansFromGameAngle(section.StartAngle);
                 // A negative perpendicular distance goes to the right.
-                Point center = Geometry.GetLegacyPointPerpendicular(section.StartPosition, angle, -setting.DistanceFromTrack / 1024.0);
+                Point center = Geometry.GetLegacyPointPerpendicular(section.StartPosition, angle, -setting.DistanceFromTrack / LayoutConstants.TrackWidthUnitsPerLengthUnit);
 
                 var points = new PointCollection
                 {

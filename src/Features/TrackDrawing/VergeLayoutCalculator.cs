@@ -165,8 +165,8 @@ namespace ArgTrack.Features.TrackDrawing
         {
             // Same angle scale as the pit offset: about 2π/65536 per game unit, with the width in
             // 1/1024 units.
-            var offsetX = Math.Cos(Math.PI - angle * 0.00009587380) * fullTrackWidth / 1024;
-            var offsetY = Math.Sin(Math.PI - angle * 0.00009587380) * fullTrackWidth / 1024;
+            var offsetX = Math.Cos(Math.PI - angle * 0.00009587380) * fullTrackWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
+            var offsetY = Math.Sin(Math.PI - angle * 0.00009587380) * fullTrackWidth / LayoutConstants.TrackWidthUnitsPerLengthUnit;
             switch (vergeSide)
             {
                 case VergeSide.Left:

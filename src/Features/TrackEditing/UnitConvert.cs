@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using ArgTrack.Features.TrackDrawing;
 
 namespace ArgTrack.Features.TrackEditing
 {
@@ -26,7 +27,7 @@ namespace ArgTrack.Features.TrackEditing
         public static double TrackWidthToMeters(int trackWidth)
         {
             // One unit is 0.009525 m. For example, 800 units give 7.62, rounded to 7.6.
-            return Math.Round(trackWidth * 2 * 0.0047625, 1);
+            return Math.Round(trackWidth * 2 * LayoutConstants.MetersPerTrackWidthUnit, 1);
         }
 
         public static string TrackWidthToMetersDescription(int trackWidth)
