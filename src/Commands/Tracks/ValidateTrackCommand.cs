@@ -38,7 +38,7 @@ namespace ArgTrack.Commands.Tracks
             }
 
             var trackValidationWindow = new TrackValidationWindow() { Owner = Application.Current.MainWindow, DataContext = trackValidationViewModel };
-            var dialogResult = trackValidationWindow.ShowDialog();
+            trackValidationWindow.ShowDialog();
         }
 
         /// <summary>

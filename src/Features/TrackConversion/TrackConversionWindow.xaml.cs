@@ -80,7 +80,7 @@ namespace ArgTrack.Features.TrackConversion
             try
             {
                 var gp2 = new Arg2Data.TrackReader();
-                var track = gp2.Read(ViewModel.SourceTrackPath);
+                gp2.Read(ViewModel.SourceTrackPath);
             }
             catch(System.Exception)
             {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using ArgData.Entities;
 using Arg2Data.Entities;
 using TrackSection = ArgData.Entities.TrackSection;
@@ -16,15 +15,11 @@ namespace ArgTrack.Features.TrackConversion
     {
         public static void ConvertGP2ToF1GP(Arg2Data.Entities.Track gp2Track, ArgData.Entities.Track templateSourceTrack, string outputPath)
         {
-            var commandCount = gp2Track.TrackSections.Sum(t => t.Commands.Count);
-            
             // Commands are removed in place, so the passed GP2 track loses them too. This runs
             // before mapping so the dropped codes never reach the F1GP sections.
             RemoveUnsupportedTrackCommands(gp2Track.TrackSections);
             RemoveUnsupportedTrackCommands(gp2Track.PitLaneSections);
 
-            commandCount = gp2Track.TrackSections.Sum(t => t.Commands.Count);
-            
             // Transfer the track data header
             templateSourceTrack.TrackDataHeader.FirstSectionAngle = gp2Track.TrackDataHeader.FirstSectionAngle;
             templateSourceTrack.TrackDataHeader.FirstSectionHeight = gp2Track.TrackDataHeader.FirstSectionHeight;

@@ -150,15 +150,13 @@ namespace ArgTrack.Features.TrackDrawing
             PointCollection points;
             if (layoutSection.Curvature == 0)
             {
-                var result = GetStraightTrackPointCollection(
+                points = GetStraightTrackPointCollection(
                     layoutSection.StartAngle, layoutSection.StartPosition, layoutSection.StartWidth,
                      layoutSection.EndAngle, layoutSection.EndPosition, layoutSection.EndWidth);
-                points = result;
             }
             else
             {
-                var result = GetCurve(layoutSection);
-                points = result;
+                points = GetCurve(layoutSection);
             }
             return points;
         }
