@@ -3,8 +3,7 @@ using System.Collections.ObjectModel;
 namespace ArgTrack.Commands.Tracks
 {
     /// <summary>
-    /// Declared in the Commands namespace although the file sits under ViewModels, so callers
-    /// import ArgTrack.Commands.Tracks.
+    /// The results the validate command of this namespace fills and shows.
     /// </summary>
     public class TrackValidationViewModel : Infrastructure.BaseViewModel
     {

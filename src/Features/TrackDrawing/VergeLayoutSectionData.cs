@@ -11,8 +11,8 @@ namespace ArgTrack.Features.TrackDrawing
     public class VergeLayoutSectionData : LayoutSectionData
     {
         /// <summary>
-        /// The code does not tell the unit of the raw verge width, so it is drawn with one plain
-        /// scale: one raw verge unit is 32 width units (1024 width units make one length unit).
+        /// The unit of the raw verge width is not known, so it is drawn at one fixed scale: one
+        /// raw verge unit is 32 width units (1024 width units make one length unit).
         /// </summary>
         public const int WidthUnitsPerRawVergeUnit = 32;
 

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace ArgTrack.Features.TrackEditing.ObjectSettings
 {
     /// <summary>
-    /// The values offered for a billboard object's Id2. Nothing in the code names any billboard
-    /// object, so the list holds plain numbered entries 0 to 255, each shown as its number.
+    /// The values offered for a billboard object's Id2. No billboard object has a known name, so
+    /// the list holds the entries 0 to 255, each shown as its number.
     /// </summary>
     public static class BillboardObjects
     {

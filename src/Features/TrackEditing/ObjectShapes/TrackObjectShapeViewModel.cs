@@ -46,7 +46,7 @@ namespace ArgTrack.Features.TrackEditing.ObjectShapes
     }
 
     /// <summary>
-    /// Neither the code nor its comments name any shape, so no signature has a description yet.
+    /// No shape signature has a known description yet.
     /// </summary>
     public static class ObjectShapeDescriptions
     {
