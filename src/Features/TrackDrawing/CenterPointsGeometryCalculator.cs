@@ -161,10 +161,9 @@ namespace ArgTrack.Features.TrackDrawing
         {
             short pitLaneWidth = 0;
 
-            int startIndex = pitLaneStartTrackSectionIndex;
             // Searches backwards from the pit start segment and takes the width from the nearest
             // start pit width command that has a non-zero width.
-            for (int i = startIndex; i >= 0; i--)
+            for (int i = pitLaneStartTrackSectionIndex; i >= 0; i--)
             {
                 TrackCommand pitLaneStartPitSectionWidthCommand = layoutSections[i].RelatedSection.Commands
                     .SingleOrDefault(c => c.Command == 133); // 133 == start pit width command

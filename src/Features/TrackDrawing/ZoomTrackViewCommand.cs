@@ -45,16 +45,15 @@ namespace ArgTrack.Features.TrackDrawing
 
         private TrackLayoutViewModel GetTrackLayoutViewModel(object parameter)
         {
-            TrackLayoutViewModel t;
-            t = parameter as TrackLayoutViewModel;
-            if (t == null)
+            TrackLayoutViewModel trackLayoutViewModel = parameter as TrackLayoutViewModel;
+            if (trackLayoutViewModel == null)
             {
                 // With no view model as the parameter, the zoom step acts on the global main
                 // layout view.
-                t = MainViewModelPasserArounder.MainViewModel.TrackLayoutViewModel;
+                trackLayoutViewModel = MainViewModelPasserArounder.MainViewModel.TrackLayoutViewModel;
             }
 
-            return t;
+            return trackLayoutViewModel;
         }
     }
 }
