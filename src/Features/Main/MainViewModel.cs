@@ -21,7 +21,7 @@ namespace ArgTrack.Features.Main {
 		public ICommand ValidateTrackCommand { get; } = new ValidateTrackCommand();
 		public ICommand ConvertTrackCommand { get; } = new ConvertTrackCommand();
 
-		public ICommand OpenAboutTabCommand { get; } = new OpenAboutWindowCommand();
+		public ICommand OpenAboutWindowCommand { get; } = new OpenAboutWindowCommand();
 
 		public ICommand ShowWarningMessageCommand { get; } = new ShowWarningMessageCommand();
 		public ICommand ShowErrorMessageCommand { get; } = new ShowErrorMessageCommand();
