@@ -159,7 +159,7 @@ namespace ArgTrack.Features.TrackDrawing
         /// </summary>
         private static short FindWidthOfPitLaneConnectingTrackSection(List<LayoutSectionData> layoutSections, TrackViewModel track, int pitLaneStartTrackSectionIndex)
         {
-            short pitLaneWidth = 0;
+            short trackWidth = 0;
 
             // Searches backwards from the pit start segment and takes the width from the nearest
             // start pit width command that has a non-zero width.
@@ -172,21 +172,21 @@ namespace ArgTrack.Features.TrackDrawing
                 {
                     // The width is read from the third argument, so the command must have at least
                     // three arguments.
-                    pitLaneWidth = pitLaneStartPitSectionWidthCommand.Arguments[2].Value;
+                    trackWidth = pitLaneStartPitSectionWidthCommand.Arguments[2].Value;
                 }
 
-                if (pitLaneWidth > 0)
+                if (trackWidth > 0)
                     break;     
             }
 
             // A width of 0 is treated as "not found", whether no command was found or every
             // command found held 0.
-            if (pitLaneWidth == 0)
+            if (trackWidth == 0)
             {
-                pitLaneWidth = track.TrackHeader.TrackStartWidth; // make a guess as a fallback
+                trackWidth = track.TrackHeader.TrackStartWidth; // make a guess as a fallback
             }
 
-            return pitLaneWidth;
+            return trackWidth;
         }
 
         private static Point GetPitLaneStartCoords(int sectionWidth, LayoutSectionData startSection, TrackSide pitsSide)
